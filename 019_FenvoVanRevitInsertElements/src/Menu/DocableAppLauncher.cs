@@ -82,8 +82,7 @@ namespace FenvoVan.Revit.InsertElements.Menu
          dmgVirtualGroup.MenuItems.Add(cUpdateAllVirtualGroups);
          dm.MenuGroups.Add(dmgVirtualGroup);
 
-         // The hanger command is created inside this block but never added to a group, so it does
-         // not show in this menu.
+         // The hanger command leads the Privoza group, as it leads the Privoza section on the ribbon.
          if (Core.Core.ShowPrivozaMenues)
          {
             DockableMenuItem cAttachHangers2Wall = new DockableMenuItem(typeof(cAttachHangers2Wall).FullName, Localization.GetString("menuItemAttachHangers2Wall"), assemblyLocation, typeof(cAttachHangers2Wall).FullName);
@@ -100,6 +99,7 @@ namespace FenvoVan.Revit.InsertElements.Menu
 
             DocableMenuGroup dmgPrivozaMenues = new DocableMenuGroup();
             dmgPrivozaMenues.Definition.Text = Localization.GetString("labelReplaceIfcMep", "Privoza Menu");
+            dmgPrivozaMenues.MenuItems.Add(cAttachHangers2Wall);
             dmgPrivozaMenues.MenuItems.Add(cReplaceIfcConfiguration);
             dmgPrivozaMenues.MenuItems.Add(cReplaceIfcDucts);
             dmgPrivozaMenues.MenuItems.Add(cReplaceIfcPipes);
@@ -115,12 +115,12 @@ namespace FenvoVan.Revit.InsertElements.Menu
 
          DockableMenuItem cAbout = new DockableMenuItem(typeof(cAbout).FullName, Localization.GetString("menuItemAbout"), assemblyLocation, typeof(cAbout).FullName, Resources.icon_16x16_about1);
 
-         // The Help group is filled here but never added to dm.MenuGroups, so the returned menu
-         // lacks Help and About.
+         // The Help group comes last, with Help and About.
          DocableMenuGroup dmgHelp = new DocableMenuGroup();
          dmgHelp.Definition.Text = Localization.GetString("labelHelp", "Help");
          dmgHelp.MenuItems.Add(cEHelp);
          dmgHelp.MenuItems.Add(cAbout);
+         dm.MenuGroups.Add(dmgHelp);
 
          return dm;
       }

@@ -1,0 +1,14 @@
+namespace FenvoVan.Revit.InsertElements.Core
+{
+   /// <summary>
+   /// Settings of the add-in as a whole.
+   /// </summary>
+   public static class Core
+   {
+      /// <summary>
+      /// Shows the hanger, IFC replacement and assembly entries on both menus. Off unless a caller
+      /// sets it before the menus are built.
+      /// </summary>
+      public static bool ShowPrivozaMenues = false;
+   }
+}

@@ -1,0 +1,87 @@
+// Stand-in for Revit's API: the application, document and command objects Revit hands to an add-in.
+using System.Collections;
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI.Selection;
+
+namespace Autodesk.Revit.UI
+{
+   public enum Result { Failed = -1, Succeeded = 0, Cancelled = 1 }
+
+   public interface IExternalApplication
+   {
+      Result OnStartup(UIControlledApplication application);
+      Result OnShutdown(UIControlledApplication application);
+   }
+
+   public interface IExternalCommand
+   {
+      Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements);
+   }
+
+   public class ExternalCommandData
+   {
+      /// <summary>Stand-in only: the host makes one for each command it runs.</summary>
+      public ExternalCommandData(UIApplication application) { Application = application; }
+      public UIApplication Application { get; }
+   }
+
+   public class UIApplication
+   {
+      /// <summary>Stand-in only: an application with one open document.</summary>
+      public UIApplication(Document document) { ActiveUIDocument = new UIDocument(document); }
+      public UIDocument ActiveUIDocument { get; }
+   }
+
+   public class UIDocument
+   {
+      public UIDocument(Document document) { Document = document; Selection = new Selection.Selection(document); }
+      public Document Document { get; }
+      public Selection.Selection Selection { get; }
+   }
+
+   /// <summary>The application as Revit hands it to OnStartup: it keeps the ribbon the add-in builds.</summary>
+   public class UIControlledApplication
+   {
+      private readonly Dictionary<string, List<RibbonPanel>> tabs = new Dictionary<string, List<RibbonPanel>>();
+
+      /// <summary>Stand-in only: the tab names in the order they were made.</summary>
+      public List<string> TabNames { get; } = new List<string>();
+
+      public void CreateRibbonTab(string tabName)
+      {
+         if (tabs.ContainsKey(tabName))
+            throw new System.ArgumentException("A tab named " + tabName + " already exists.");
+         tabs[tabName] = new List<RibbonPanel>();
+         TabNames.Add(tabName);
+      }
+
+      public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
+      {
+         if (!tabs.ContainsKey(tabName))
+            throw new System.ArgumentException("There is no tab named " + tabName + ".");
+         RibbonPanel panel = new RibbonPanel(panelName);
+         tabs[tabName].Add(panel);
+         return panel;
+      }
+
+      public List<RibbonPanel> GetRibbonPanels(string tabName)
+      {
+         if (!tabs.ContainsKey(tabName))
+            throw new System.ArgumentException("There is no tab named " + tabName + ".");
+         return new List<RibbonPanel>(tabs[tabName]);
+      }
+   }
+}
+
+namespace Autodesk.Revit.DB
+{
+   public class ElementSet : IEnumerable<Element>
+   {
+      private readonly List<Element> items = new List<Element>();
+      public void Insert(Element element) { items.Add(element); }
+      public int Size => items.Count;
+      public IEnumerator<Element> GetEnumerator() => items.GetEnumerator();
+      IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
+   }
+}
