@@ -1,7 +1,11 @@
-using System;
+using System.Collections.Generic;
+using System.Linq;
+using Ac.Mui;
 using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using FenvoVan.Licensing;
+using FenvoVan.Revit.InsertElements.Core;
 
 namespace FenvoVan.Revit.InsertElements.Commands
 {
@@ -15,7 +19,8 @@ namespace FenvoVan.Revit.InsertElements.Commands
 
       public override Result Run(UIDocument uiDocument)
       {
-         throw new NotImplementedException();
+         return GravityPoints.Insert(uiDocument, Localization.GetString("menuItemInsertGravityPoints"),
+            solids => solids.Select(GravityPoints.CentreOfGravity).ToList());
       }
    }
 }

@@ -10,5 +10,10 @@ namespace FenvoVan.Revit.InsertElements.Core
       /// sets it before the menus are built.
       /// </summary>
       public static bool ShowPrivozaMenues = false;
+
+      /// <summary>
+      /// The family whose loaded type the gravity point commands place.
+      /// </summary>
+      public const string GravityPointFamilyName = "Gravity Point";
    }
 }
