@@ -19,16 +19,46 @@ namespace FenvoVan.Revit.InsertElements.Core
       /// </summary>
       public static IList<Element> GetSelectedOrPicked(UIDocument uiDocument, string prompt, Func<Element, bool> accept = null)
       {
-         Document document = uiDocument.Document;
-         List<Element> selected = uiDocument.Selection.GetElementIds().Select(document.GetElement)
+         List<Element> selected = uiDocument.Selection.GetElementIds().Select(uiDocument.Document.GetElement)
             .Where(e => e != null && (accept == null || accept(e))).ToList();
-         if (selected.Count > 0)
-            return selected;
+         return selected.Count > 0 ? selected : PickElements(uiDocument, prompt, accept);
+      }
+
+      /// <summary>The elements the user picks (of those accept takes); null when none are picked or the pick is cancelled.</summary>
+      public static IList<Element> PickElements(UIDocument uiDocument, string prompt, Func<Element, bool> accept = null)
+      {
+         Document document = uiDocument.Document;
          try
          {
             List<Element> picked = uiDocument.Selection.PickObjects(ObjectType.Element, accept == null ? null : new Filter(accept), prompt)
                .Select(document.GetElement).ToList();
             return picked.Count > 0 ? picked : null;
+         }
+         catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+         {
+            return null;
+         }
+      }
+
+      /// <summary>The element the user picks (of those accept takes), or null when the pick is cancelled.</summary>
+      public static Element PickElement(UIDocument uiDocument, string prompt, Func<Element, bool> accept = null)
+      {
+         try
+         {
+            return uiDocument.Document.GetElement(uiDocument.Selection.PickObject(ObjectType.Element, accept == null ? null : new Filter(accept), prompt));
+         }
+         catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+         {
+            return null;
+         }
+      }
+
+      /// <summary>The point the user picks, or null when the pick is cancelled.</summary>
+      public static XYZ PickPoint(UIDocument uiDocument, string prompt)
+      {
+         try
+         {
+            return uiDocument.Selection.PickPoint(prompt);
          }
          catch (Autodesk.Revit.Exceptions.OperationCanceledException)
          {
