@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 
 namespace Ac.Mui
 {
@@ -33,7 +34,37 @@ namespace Ac.Mui
             return Lookup(Assembly.GetCallingAssembly(), key) ?? defaultValue;
         }
 
-        private static string Lookup(Assembly assembly, string key)
+        /// <summary>
+        /// The text of the key in the assembly's resources, in the given language (null: Language).
+        /// When the resource has none: the key itself with keyWhenMissing, else defaultValue; and
+        /// with throwWhenMissing a KeyNotFoundException instead.
+        /// </summary>
+        public static string GetString(Assembly assembly, string key, string defaultValue, string language, bool keyWhenMissing, bool throwWhenMissing)
+        {
+            string text = Lookup(assembly, key, language);
+            if (text != null)
+                return text;
+            if (throwWhenMissing)
+                throw new KeyNotFoundException("No text for " + key + ".");
+            return keyWhenMissing ? key : defaultValue;
+        }
+
+        /// <summary>
+        /// Gives each control in the container, at any depth, the text that the resources of the
+        /// container's assembly hold under the control's name; controls without one keep theirs.
+        /// </summary>
+        public static void SetControlsText(Control container)
+        {
+            foreach (Control control in container.Controls)
+            {
+                string text = Lookup(container.GetType().Assembly, control.Name);
+                if (text != null)
+                    control.Text = text;
+                SetControlsText(control);
+            }
+        }
+
+        private static string Lookup(Assembly assembly, string key, string language = null)
         {
             ResourceManager manager;
             lock (managers)
@@ -50,7 +81,7 @@ namespace Ac.Mui
             CultureInfo culture;
             try
             {
-                culture = CultureInfo.GetCultureInfo(Language ?? "");
+                culture = CultureInfo.GetCultureInfo(language ?? Language ?? "");
             }
             catch (CultureNotFoundException)
             {

@@ -38,6 +38,27 @@ namespace Autodesk.Revit.UI
       public UIDocument(Document document) { Document = document; Selection = new Selection.Selection(document); }
       public Document Document { get; }
       public Selection.Selection Selection { get; }
+
+      /// <summary>
+      /// The user places instances of the type, one at each point queued in Selection.Picks, in
+      /// a transaction of its own; Escape (no more queued points) ends it with
+      /// OperationCanceledException, as in Revit.
+      /// </summary>
+      public void PromptForFamilyInstancePlacement(FamilySymbol symbol)
+      {
+         while (Autodesk.Revit.UI.Selection.Selection.Picks.Count > 0 && Autodesk.Revit.UI.Selection.Selection.Picks.Peek() is XYZ point)
+         {
+            Autodesk.Revit.UI.Selection.Selection.Picks.Dequeue();
+            using (Transaction transaction = new Transaction(Document, "Place " + symbol.Name))
+            {
+               transaction.Start();
+               symbol.Activate();
+               Document.Create.NewFamilyInstance(point, symbol, DB.Structure.StructuralType.NonStructural);
+               transaction.Commit();
+            }
+         }
+         throw new Exceptions.OperationCanceledException("The user ended the placement.");
+      }
    }
 
    /// <summary>The application as Revit hands it to OnStartup: it keeps the ribbon the add-in builds.</summary>
