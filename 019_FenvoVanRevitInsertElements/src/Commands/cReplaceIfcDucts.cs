@@ -1,7 +1,8 @@
-using System;
+using Ac.Mui;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI;
 using FenvoVan.Licensing;
+using FenvoVan.Revit.InsertElements.Core;
 
 namespace FenvoVan.Revit.InsertElements.Commands
 {
@@ -15,7 +16,7 @@ namespace FenvoVan.Revit.InsertElements.Commands
 
       public override Result Run(UIDocument uiDocument)
       {
-         throw new NotImplementedException();
+         return IfcReplacement.Replace(uiDocument, Localization.GetString("menuItemReplaceIfcDucts"), false);
       }
    }
 }

@@ -16,7 +16,7 @@ namespace Autodesk.Revit.DB
       public Category Category { get; set; }
       public Location Location { get; set; }
       public bool Pinned { get; set; }
-      public ElementId AssemblyInstanceId { get; internal set; } = ElementId.InvalidElementId;
+      public ElementId AssemblyInstanceId { get; set; } = ElementId.InvalidElementId;
       /// <summary>Stand-in only: the geometry get_Geometry gives.</summary>
       public List<GeometryObject> Geometry { get; } = new List<GeometryObject>();
       /// <summary>Stand-in only: the box get_BoundingBox gives.</summary>

@@ -46,6 +46,8 @@ namespace Autodesk.Revit.DB
       RBS_CABLETRAY_HEIGHT_PARAM = -1001029,
       RBS_CONDUIT_OUTER_DIAM_PARAM = -1001030,
       RBS_SYSTEM_NAME_PARAM = -1001031,
+      RBS_PIPING_SYSTEM_TYPE_PARAM = -1001032,
+      RBS_DUCT_SYSTEM_TYPE_PARAM = -1001033,
    }
 
    public static class LabelUtils
@@ -72,6 +74,8 @@ namespace Autodesk.Revit.DB
          { BuiltInParameter.RBS_CABLETRAY_HEIGHT_PARAM, "Height" },
          { BuiltInParameter.RBS_CONDUIT_OUTER_DIAM_PARAM, "Outside Diameter" },
          { BuiltInParameter.RBS_SYSTEM_NAME_PARAM, "System Name" },
+         { BuiltInParameter.RBS_PIPING_SYSTEM_TYPE_PARAM, "System Type" },
+         { BuiltInParameter.RBS_DUCT_SYSTEM_TYPE_PARAM, "System Type" },
       };
 
       public static string GetLabelFor(BuiltInParameter parameter) => labels.TryGetValue(parameter, out string label) ? label : parameter.ToString();

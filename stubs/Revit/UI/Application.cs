@@ -66,6 +66,8 @@ namespace Autodesk.Revit.UI
    {
       private readonly Dictionary<string, List<RibbonPanel>> tabs = new Dictionary<string, List<RibbonPanel>>();
 
+      public ApplicationServices.ControlledApplication ControlledApplication { get; } = new ApplicationServices.ControlledApplication();
+
       /// <summary>Stand-in only: the tab names in the order they were made.</summary>
       public List<string> TabNames { get; } = new List<string>();
 
@@ -92,6 +94,16 @@ namespace Autodesk.Revit.UI
             throw new System.ArgumentException("There is no tab named " + tabName + ".");
          return new List<RibbonPanel>(tabs[tabName]);
       }
+   }
+}
+
+namespace Autodesk.Revit.ApplicationServices
+{
+   public class ControlledApplication
+   {
+      private Dictionary<string, string> libraryPaths = new Dictionary<string, string>();
+      public IDictionary<string, string> GetLibraryPaths() => new Dictionary<string, string>(libraryPaths);
+      public void SetLibraryPaths(IDictionary<string, string> paths) { libraryPaths = new Dictionary<string, string>(paths); }
    }
 }
 
