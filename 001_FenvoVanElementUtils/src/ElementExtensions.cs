@@ -36,6 +36,37 @@ namespace FenvoVan.ElementUtils
 			return parameter;
 		}
 
+		/// <summary>
+		/// The element's parameter of that name, else its type's; null when neither has it.
+		/// </summary>
+		public static Parameter GetParameter_InstanceOrType(this Element element, string name)
+		{
+			var isType = false;
+			return element.GetParameter_InstanceOrType(name, ref isType);
+		}
+
+		/// <summary>
+		/// The middle of the element's location: its point, the middle of its curve, else the middle
+		/// of its bounding box; null when it has none of them.
+		/// </summary>
+		public static XYZ GelLocationMiddlePoint(this Element element)
+		{
+			if (element.Location is LocationPoint point)
+				return point.Point;
+			if (element.Location is LocationCurve curve)
+				return (curve.Curve.GetEndPoint(0) + curve.Curve.GetEndPoint(1)) / 2;
+			return element.GetBoundingBoxMidPoint();
+		}
+
+		/// <summary>
+		/// The middle of the element's bounding box, or null when it has none.
+		/// </summary>
+		public static XYZ GetBoundingBoxMidPoint(this Element element)
+		{
+			var box = element.get_BoundingBox(null);
+			return box == null ? null : (box.Min + box.Max) / 2;
+		}
+
 		public static ParameterSet ParametersSet(this Element element)
 		{
 			return element.Parameters;

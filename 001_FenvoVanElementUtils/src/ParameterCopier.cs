@@ -126,9 +126,9 @@ namespace FenvoVan.ElementUtils
 
 		public static bool IsValidToCopy(Parameter parameterFrom, Parameter parameterTo, bool trySetAsString)
 		{
-			// A string target accepts any source in text mode; otherwise source and target must
-			// share a storage type.
-			return (trySetAsString && parameterTo.StorageType == StorageType.String) || (parameterFrom?.Definition != null && parameterTo.StorageType == parameterFrom.StorageType);
+			// A missing source is never copied. A string target accepts any source in text mode;
+			// otherwise source and target must share a storage type.
+			return parameterFrom?.Definition != null && ((trySetAsString && parameterTo.StorageType == StorageType.String) || parameterTo.StorageType == parameterFrom.StorageType);
 		}
 
 		/// <summary>

@@ -1,11 +1,7 @@
-using Ac.Gui.Converters;
 using Ac.Mui;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
 using System.Windows.Forms;
-using Ac.Products.Licence.Classes;
-using Ac.Gui;
-using Ac.Products.Licence.Enums;
 
 namespace FenvoVan.Revit.SortAndCope.Utilities
 {

@@ -44,6 +44,19 @@ namespace Autodesk.Revit.DB
       public Element GetElement(ElementId id) => id != null && elements.TryGetValue(id.Value, out Element e) ? e : null;
       public Element GetElement(Reference reference) => GetElement(reference?.ElementId);
 
+      public Architecture.Room GetRoomAtPoint(XYZ point) => At<Architecture.Room>(point);
+      public Mechanical.Space GetSpaceAtPoint(XYZ point) => At<Mechanical.Space>(point);
+      public Mechanical.Space GetSpaceAtPoint(XYZ point, Phase phase) => At<Mechanical.Space>(point);
+
+      /// <summary>The first room or space whose bounding box holds the point.</summary>
+      private T At<T>(XYZ point) where T : SpatialElement
+      {
+         return elements.Values.OfType<T>().FirstOrDefault(e => e.BoundingBox != null
+            && point.X >= e.BoundingBox.Min.X && point.X <= e.BoundingBox.Max.X
+            && point.Y >= e.BoundingBox.Min.Y && point.Y <= e.BoundingBox.Max.Y
+            && point.Z >= e.BoundingBox.Min.Z && point.Z <= e.BoundingBox.Max.Z);
+      }
+
       public ICollection<ElementId> Delete(ElementId id)
       {
          Element element = GetElement(id) ?? throw new ArgumentException("The element " + id + " is not in the document.");

@@ -17,6 +17,7 @@ namespace Autodesk.Revit.DB
       public Location Location { get; set; }
       public bool Pinned { get; set; }
       public ElementId AssemblyInstanceId { get; set; } = ElementId.InvalidElementId;
+      public ElementId LevelId { get; set; } = ElementId.InvalidElementId;
       /// <summary>Stand-in only: the geometry get_Geometry gives.</summary>
       public List<GeometryObject> Geometry { get; } = new List<GeometryObject>();
       /// <summary>Stand-in only: the box get_BoundingBox gives.</summary>
@@ -134,9 +135,57 @@ namespace Autodesk.Revit.DB
    {
       public FamilySymbol Symbol => Document?.GetElement(TypeId) as FamilySymbol;
       public Element Host { get; internal set; }
+      /// <summary>Stand-in only: the spatial calculation point of the family, or null.</summary>
+      public XYZ SpatialPoint { get; set; }
+      /// <summary>Stand-in only: the from and to points of a door or window, or null.</summary>
+      public XYZ[] FromToPoints { get; set; }
+
+      public bool HasSpatialElementCalculationPoint => SpatialPoint != null;
+      public XYZ GetSpatialElementCalculationPoint() => SpatialPoint;
+      public bool HasSpatialElementFromToCalculationPoints => FromToPoints != null;
+      public IList<XYZ> GetSpatialElementFromToCalculationPoints() => FromToPoints;
    }
 
    public class Wall : Element
+   {
+      public WallType WallType => Document?.GetElement(TypeId) as WallType;
+   }
+
+   public class WallType : ElementType
+   {
+      /// <summary>Stand-in only: the structure GetCompoundStructure gives.</summary>
+      public CompoundStructure Structure { get; set; }
+      public CompoundStructure GetCompoundStructure() => Structure;
+   }
+
+   public class CompoundStructure
+   {
+      private readonly List<CompoundStructureLayer> layers;
+      /// <summary>Stand-in only: the layers from the exterior to the interior.</summary>
+      public CompoundStructure(IEnumerable<CompoundStructureLayer> layers) { this.layers = layers.ToList(); }
+      public IList<CompoundStructureLayer> GetLayers() => new List<CompoundStructureLayer>(layers);
+   }
+
+   public class CompoundStructureLayer
+   {
+      public CompoundStructureLayer(double width, ElementId materialId) { Width = width; MaterialId = materialId; }
+      public double Width { get; set; }
+      public ElementId MaterialId { get; set; }
+   }
+
+   public class Material : Element
+   {
+   }
+
+   public class Phase : Element
+   {
+   }
+
+   public class Dimension : Element
+   {
+   }
+
+   public class IndependentTag : Element
    {
    }
 

@@ -118,6 +118,14 @@ namespace Autodesk.Revit.DB
       }
    }
 
+   public class Plane : GeometryObject
+   {
+      private Plane(XYZ normal, XYZ origin) { Normal = normal; Origin = origin; }
+      public static Plane CreateByNormalAndOrigin(XYZ normal, XYZ origin) => new Plane(normal, origin);
+      public XYZ Normal { get; }
+      public XYZ Origin { get; }
+   }
+
    public class Options
    {
       public bool ComputeReferences { get; set; }

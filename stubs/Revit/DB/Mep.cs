@@ -8,7 +8,6 @@ namespace Autodesk.Revit.DB
    public abstract class MEPCurve : Element
    {
       public Level ReferenceLevel => Document?.GetElement(LevelId) as Level;
-      internal ElementId LevelId { get; set; }
 
       internal static T Create<T>(Document document, T curve, BuiltInCategory category, ElementId typeId, ElementId levelId, XYZ start, XYZ end,
          BuiltInParameter systemTypeParameter, ElementId systemTypeId, params BuiltInParameter[] sizes) where T : MEPCurve

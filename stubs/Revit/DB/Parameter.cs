@@ -8,6 +8,7 @@ namespace Autodesk.Revit.DB
 {
    public class ForgeTypeId : IEquatable<ForgeTypeId>
    {
+      public ForgeTypeId() : this("") { }
       public ForgeTypeId(string typeId) { TypeId = typeId ?? ""; }
       public string TypeId { get; }
       public bool Empty() => TypeId.Length == 0;
