@@ -59,6 +59,19 @@ namespace Autodesk.Revit.DB
 
    public class View : Element
    {
+      private string name = "";
+
+      /// <summary>As in Revit, a name that another view of the document has is refused.</summary>
+      public override string Name
+      {
+         get => name;
+         set
+         {
+            if (Document != null && Document.Elements.OfType<View>().Any(v => v != this && v.Name == value))
+               throw new System.ArgumentException("The name " + value + " is already in use.");
+            name = value;
+         }
+      }
    }
 
    public class Category

@@ -1,6 +1,5 @@
 using System.Linq;
 using FenvoVan.Wpf.Extensions.Collections;
-using FenvoVan.WorkshopDrawings.Features.TextNoteFormula;
 using System.Collections.Generic;
 using FenvoVan.WorkshopDrawings.TextNote.TextNoteFormula;
 using FenvoVan.Revit.FramingExtensions4D.Classes.Utils;

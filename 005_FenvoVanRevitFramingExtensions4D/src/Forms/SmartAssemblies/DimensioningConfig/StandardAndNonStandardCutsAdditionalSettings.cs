@@ -6,12 +6,12 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartAssemblies.DimensioningC
         public CutsAdditionalSettings NonStandard { get; set; } = new CutsAdditionalSettings();
 
         /// <summary>
-        /// The single &amp; evaluates both sides, so Standard and NonStandard are both reset. The
-        /// result is true only when both report a change.
+        /// The single | evaluates both sides, so Standard and NonStandard are both reset. The
+        /// result is true when either reports a change.
         /// </summary>
         public bool PositioningRuleChangedToTopLeftBottomRight()
         {
-            return this.Standard.PositioningRuleChangedToTopLeftBottomRight() &
+            return this.Standard.PositioningRuleChangedToTopLeftBottomRight() |
             this.NonStandard.PositioningRuleChangedToTopLeftBottomRight();
         }
     }

@@ -1,0 +1,60 @@
+namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartDetails.WorkShop
+{
+    /// <summary>
+    /// Where a detail connects to an element: a side or end of it, a connection to another
+    /// element, or faces of its own or of the other element.
+    /// </summary>
+    public enum ConnectionDirection
+    {
+        Top,
+        Bottom,
+        Left,
+        Right,
+        Start,
+        End,
+        TopAndBottom,
+        LeftAndRight,
+        StartAndEnd,
+        TopByIntersectionPointBased,
+        BottomByIntersectionPointBased,
+        TopAndBottomByIntersectionPointBased,
+        LeftByIntersectionPointBased,
+        RightByIntersectionPointBased,
+        LeftAndRightByIntersectionPointBased,
+        TopByIntersectionPointBasedOwnHosted,
+        BottomByIntersectionPointBasedOwnHosted,
+        TopAndBottomByIntersectionPointBasedOwnHosted,
+        LeftByIntersectionPointBasedOwnHosted,
+        RightByIntersectionPointBasedOwnHosted,
+        LeftAndRightByIntersectionPointBasedOwnHosted,
+        TConnection,
+        XConnection,
+        LConnection,
+        LConnectionStart,
+        LConnectionEnd,
+        STConnection,
+        STStartConnection,
+        STEndConnection,
+        TButtConnection,
+        TButtConnectionStart,
+        TButtConnectionEnd,
+        LButtConnection,
+        LButtStartConnection,
+        LButtEndConnection,
+        STButtConnection,
+        STButtStartConnection,
+        STButtEndConnection,
+        EndConnection,
+        EndConnectionStart,
+        EndConnectionEnd,
+        FreeEndPoint,
+        FreeStart,
+        FreeEnd,
+        TopOwnFaces,
+        BottomOwnFaces,
+        TopOtherFaces,
+        BottomOtherFaces,
+        TopAndBottomOwnFaces,
+        StartAndEndOwnFaces
+    }
+}
