@@ -7,7 +7,7 @@ namespace Autodesk.Revit.DB
 {
    public class Element
    {
-      private readonly List<Parameter> parameters = new List<Parameter>();
+      private List<Parameter> parameters = new List<Parameter>();
 
       public Document Document { get; internal set; }
       public ElementId Id { get; internal set; }
@@ -48,8 +48,7 @@ namespace Autodesk.Revit.DB
       internal virtual Element Copy()
       {
          Element copy = (Element)MemberwiseClone();
-         typeof(Element).GetField(nameof(parameters), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .SetValue(copy, new List<Parameter>());
+         copy.parameters = new List<Parameter>();
          foreach (Parameter p in parameters)
             copy.AddParameter(p.Copy());
          copy.AssemblyInstanceId = ElementId.InvalidElementId;
