@@ -12,20 +12,11 @@ namespace Autodesk.Revit.DB
 
       public FilteredElementCollector(Document document) { elements = document.Elements.ToList(); }
 
-      public FilteredElementCollector(Document document, ICollection<ElementId> ids)
-      {
-         elements = ids.Select(document.GetElement).Where(e => e != null).ToList();
-      }
-
       public FilteredElementCollector OfClass(Type type) { elements = elements.Where(type.IsInstanceOfType).ToList(); return this; }
       public FilteredElementCollector OfCategory(BuiltInCategory category) { elements = elements.Where(e => e.Category?.BuiltInCategory == category).ToList(); return this; }
-      public FilteredElementCollector OfCategoryId(ElementId categoryId) { elements = elements.Where(e => e.Category?.Id == categoryId).ToList(); return this; }
       public FilteredElementCollector WhereElementIsElementType() { elements = elements.Where(e => e is ElementType).ToList(); return this; }
       public FilteredElementCollector WhereElementIsNotElementType() { elements = elements.Where(e => !(e is ElementType)).ToList(); return this; }
       public IList<Element> ToElements() => elements.ToList();
-      public ICollection<ElementId> ToElementIds() => elements.Select(e => e.Id).ToList();
-      public Element FirstElement() => elements.FirstOrDefault();
-      public int GetElementCount() => elements.Count();
       public IEnumerator<Element> GetEnumerator() => elements.GetEnumerator();
       IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
    }

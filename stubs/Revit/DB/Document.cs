@@ -21,9 +21,7 @@ namespace Autodesk.Revit.DB
       }
 
       public string Title { get; }
-      public string PathName => "";
       public Creation.Document Create { get; }
-      public bool IsModifiable => OpenTransaction != null;
       /// <summary>Stand-in only: the names of the committed transactions, oldest first.</summary>
       public List<string> CommittedTransactions { get; } = new List<string>();
       /// <summary>Stand-in only: how often Regenerate ran.</summary>
@@ -113,7 +111,6 @@ namespace Autodesk.Revit.DB
       public Transaction(Document document, string name) { this.document = document; this.name = name; }
 
       public string GetName() => name;
-      public TransactionStatus GetStatus() { return status; }
       private TransactionStatus status = TransactionStatus.Uninitialized;
 
       public TransactionStatus Start()

@@ -12,7 +12,6 @@ namespace Autodesk.Revit.DB
       public Document Document { get; internal set; }
       public ElementId Id { get; internal set; }
       public virtual string Name { get; set; } = "";
-      public string UniqueId => "stand-in-" + Id;
       public Category Category { get; set; }
       public Location Location { get; set; }
       public bool Pinned { get; set; }
@@ -36,7 +35,6 @@ namespace Autodesk.Revit.DB
       }
 
       public ParameterSet Parameters => new ParameterSet(parameters);
-      public IList<Parameter> GetOrderedParameters() => new List<Parameter>(parameters);
       public Parameter LookupParameter(string name) => parameters.FirstOrDefault(p => p.Definition.Name == name);
       public IList<Parameter> GetParameters(string name) => parameters.Where(p => p.Definition.Name == name).ToList();
       public Parameter get_Parameter(BuiltInParameter parameter) => parameters.FirstOrDefault(p => p.BuiltInParameter == parameter && parameter != BuiltInParameter.INVALID);
@@ -102,8 +100,7 @@ namespace Autodesk.Revit.DB
    {
       public LocationPoint(XYZ point) { Point = point; }
       public XYZ Point { get; set; }
-      public double Rotation { get; set; }
-      internal override Location Moved(XYZ vector) => new LocationPoint(Point + vector) { Rotation = Rotation };
+      internal override Location Moved(XYZ vector) => new LocationPoint(Point + vector);
    }
 
    public class LocationCurve : Location
@@ -146,7 +143,6 @@ namespace Autodesk.Revit.DB
    public class FamilyInstance : Element
    {
       public FamilySymbol Symbol => Document?.GetElement(TypeId) as FamilySymbol;
-      public Element Host { get; internal set; }
       /// <summary>Stand-in only: the spatial calculation point of the family, or null.</summary>
       public XYZ SpatialPoint { get; set; }
       /// <summary>Stand-in only: the from and to points of a door or window, or null.</summary>
@@ -203,6 +199,5 @@ namespace Autodesk.Revit.DB
 
    public class Level : Element
    {
-      public double Elevation { get; set; }
    }
 }

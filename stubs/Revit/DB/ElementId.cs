@@ -10,7 +10,6 @@ namespace Autodesk.Revit.DB
       public ElementId(long id) { Value = id; }
       public ElementId(int id) { Value = id; }
       public ElementId(BuiltInCategory category) { Value = (long)category; }
-      public ElementId(BuiltInParameter parameter) { Value = (long)parameter; }
 
       public long Value { get; }
       public int IntegerValue => (int)Value;

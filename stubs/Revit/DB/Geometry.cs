@@ -8,7 +8,6 @@ namespace Autodesk.Revit.DB
    public class XYZ
    {
       public static readonly XYZ Zero = new XYZ(0, 0, 0);
-      public static readonly XYZ BasisZ = new XYZ(0, 0, 1);
 
       public XYZ(double x, double y, double z) { X = x; Y = y; Z = z; }
       public double X { get; }
@@ -19,9 +18,6 @@ namespace Autodesk.Revit.DB
       public double DistanceTo(XYZ other) => (this - other).GetLength();
       public double DotProduct(XYZ other) => X * other.X + Y * other.Y + Z * other.Z;
       public XYZ Normalize() { double l = GetLength(); return new XYZ(X / l, Y / l, Z / l); }
-      public XYZ Add(XYZ other) => this + other;
-      public XYZ Subtract(XYZ other) => this - other;
-      public XYZ Multiply(double factor) => this * factor;
       public bool IsAlmostEqualTo(XYZ other) => DistanceTo(other) < 1e-9;
 
       public static XYZ operator +(XYZ a, XYZ b) => new XYZ(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
@@ -120,16 +116,10 @@ namespace Autodesk.Revit.DB
 
    public class Plane : GeometryObject
    {
-      private Plane(XYZ normal, XYZ origin) { Normal = normal; Origin = origin; }
-      public static Plane CreateByNormalAndOrigin(XYZ normal, XYZ origin) => new Plane(normal, origin);
-      public XYZ Normal { get; }
-      public XYZ Origin { get; }
    }
 
    public class Options
    {
-      public bool ComputeReferences { get; set; }
-      public bool IncludeNonVisibleObjects { get; set; }
    }
 
    public class BoundingBoxXYZ

@@ -11,7 +11,6 @@ namespace Autodesk.Revit.DB
       public ForgeTypeId() : this("") { }
       public ForgeTypeId(string typeId) { TypeId = typeId ?? ""; }
       public string TypeId { get; }
-      public bool Empty() => TypeId.Length == 0;
       public bool Equals(ForgeTypeId other) => !(other is null) && other.TypeId == TypeId;
       public override bool Equals(object obj) => Equals(obj as ForgeTypeId);
       public override int GetHashCode() => TypeId.GetHashCode();
@@ -24,24 +23,14 @@ namespace Autodesk.Revit.DB
    {
       public static ForgeTypeId Data { get; } = new ForgeTypeId("autodesk.parameter.group:data");
       public static ForgeTypeId IdentityData { get; } = new ForgeTypeId("autodesk.parameter.group:identityData");
-      public static ForgeTypeId Constraints { get; } = new ForgeTypeId("autodesk.parameter.group:constraints");
       public static ForgeTypeId Dimensions { get; } = new ForgeTypeId("autodesk.parameter.group:geometry");
-      public static ForgeTypeId Mechanical { get; } = new ForgeTypeId("autodesk.parameter.group:mechanical");
    }
 
    public static class SpecTypeId
    {
-      public static ForgeTypeId Length { get; } = new ForgeTypeId("autodesk.spec.aec:length");
-      public static ForgeTypeId Number { get; } = new ForgeTypeId("autodesk.spec:number");
-
       public static class Boolean
       {
          public static ForgeTypeId YesNo { get; } = new ForgeTypeId("autodesk.spec:bool");
-      }
-
-      public static class String
-      {
-         public static ForgeTypeId Text { get; } = new ForgeTypeId("autodesk.spec:string");
       }
    }
 
@@ -90,7 +79,6 @@ namespace Autodesk.Revit.DB
       public Element Element { get; internal set; }
       /// <summary>Stand-in only: the built-in parameter this one is, or INVALID.</summary>
       public BuiltInParameter BuiltInParameter { get; }
-      public ElementId Id => BuiltInParameter == BuiltInParameter.INVALID ? new ElementId(Definition.Name.GetHashCode() & 0x7fffffff) : new ElementId(BuiltInParameter);
 
       public string AsString() => StorageType == StorageType.String ? (string)value : null;
       public double AsDouble() => StorageType == StorageType.Double && value != null ? (double)value : 0;
@@ -113,15 +101,6 @@ namespace Autodesk.Revit.DB
       public bool Set(int number) => Store(StorageType.Integer, number);
       public bool Set(ElementId id) => Store(StorageType.ElementId, id);
 
-      public bool SetValueString(string text)
-      {
-         if (StorageType == StorageType.Double && double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double d))
-            return Set(d);
-         if (StorageType == StorageType.Integer && int.TryParse(text, NumberStyles.Integer, CultureInfo.CurrentCulture, out int i))
-            return Set(i);
-         return false;
-      }
-
       /// <summary>Stand-in only: the same parameter with its value, for another element.</summary>
       internal Parameter Copy() => new Parameter(Definition.Name, StorageType, value, Definition.GetGroupTypeId(), BuiltInParameter, Definition.GetDataType(), IsReadOnly);
 
@@ -142,8 +121,6 @@ namespace Autodesk.Revit.DB
    {
       private readonly List<Parameter> parameters;
       internal ParameterSet(IEnumerable<Parameter> parameters) { this.parameters = new List<Parameter>(parameters); }
-      public int Size => parameters.Count;
-      public bool IsEmpty => parameters.Count == 0;
       public IEnumerator GetEnumerator() => parameters.GetEnumerator();
    }
 }

@@ -112,8 +112,6 @@ namespace Autodesk.Revit.DB
    public class ElementSet : IEnumerable<Element>
    {
       private readonly List<Element> items = new List<Element>();
-      public void Insert(Element element) { items.Add(element); }
-      public int Size => items.Count;
       public IEnumerator<Element> GetEnumerator() => items.GetEnumerator();
       IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
    }
