@@ -8,7 +8,9 @@ namespace FenvoVan.Revit.InsertElements.Core
    /// </summary>
    public static class CurrentPackage
    {
-      /// <summary>Read from the description on each call; null when the description is missing.</summary>
-      public static Package Package => Package.FromFolder(Path.GetDirectoryName(typeof(CurrentPackage).Assembly.Location));
+      private static Package package;
+
+      /// <summary>Read from the description once it is there; null while it is missing.</summary>
+      public static Package Package => package ?? (package = Package.FromFolder(Path.GetDirectoryName(typeof(CurrentPackage).Assembly.Location)));
    }
 }
