@@ -14,8 +14,8 @@ namespace FenvoVan.Revit.InsertElements.Forms
    {
       private readonly TreeView tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
       private readonly PictureBox preview = new PictureBox { Dock = DockStyle.Right, Width = 100, SizeMode = PictureBoxSizeMode.Zoom };
-      private readonly Button insert = new Button { Name = "buttonInsert", Dock = DockStyle.Right, Enabled = false };
-      private readonly Button cancel = new Button { Name = "buttonCancel", Dock = DockStyle.Right, DialogResult = DialogResult.Cancel };
+      private readonly Button insert = new Button { Dock = DockStyle.Right, Enabled = false };
+      private readonly Button cancel = new Button { Dock = DockStyle.Right, DialogResult = DialogResult.Cancel };
 
       public FamilyBrowserForm(TreeNode[] nodes)
       {
@@ -43,7 +43,6 @@ namespace FenvoVan.Revit.InsertElements.Forms
             ChosenTypeId = ((TreeNodeTagInfo)tree.SelectedNode.Tag).TypeId;
             DialogResult = DialogResult.OK;
          };
-         SmartBrowserMui.SetControlsText(this);
       }
 
       /// <summary>The type chosen when the form closed with OK.</summary>
