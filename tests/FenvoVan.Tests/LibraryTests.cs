@@ -151,6 +151,12 @@ namespace FenvoVan.Tests
          Assert.Equal("Start Extension", start.InternalDisplayName);
          Assert.Same(extension, start[beam, true, false, false]);
          Assert.Equal(BuiltInParameter.INVALID, Parameter("Width", SMParameter.ParameterSource.Instance).BiP);
+
+         SMParameter width = Parameter("Width", SMParameter.ParameterSource.Instance), label = Parameter("Start Extension", SMParameter.ParameterSource.Instance);
+         Assert.False(width.IsInternalNameEqual("START_EXTENSION"));
+         Assert.Equal("Width", width.InternalName);
+         Assert.True(label.IsInternalNameEqual("START_EXTENSION"));
+         Assert.Equal(BuiltInParameter.START_EXTENSION, label.BiP);
       }
 
       [Fact]

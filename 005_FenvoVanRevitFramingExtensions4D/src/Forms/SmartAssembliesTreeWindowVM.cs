@@ -130,7 +130,6 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms
 
             }
             _sas.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
-            _sas.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
             _sas.MainElementSplitOnEquality.PropertyChanged += SettingsChangeed;
             // Only the priority items present now are hooked. Items added to the list later do not
             // trigger a refresh.

@@ -557,7 +557,8 @@ namespace FenvoVan.Utilities.AppDomainUtils
             return true;
         }
         /// <summary>
-        /// Any failure, including path resolution, yields null instead of an exception.
+        /// With catchExceptions, any failure, including path resolution, yields null instead of an
+        /// exception.
         /// </summary>
         public static object DeserializeXml(Type oSerializationClass, string sFileName, bool catchExceptions)
         {
@@ -571,6 +572,8 @@ namespace FenvoVan.Utilities.AppDomainUtils
             }
             catch (Exception)
             {
+                if (!catchExceptions)
+                    throw;
             }
             return null;
         }
@@ -606,12 +609,11 @@ namespace FenvoVan.Utilities.AppDomainUtils
         {
             try
             {
-                // The new name is resolved with delete-if-exists first, so File.Copy does not fail
-                // on an existing target. All failures are swallowed, and a failed copy leaves the
-                // old file in place.
+                // The copy overwrites an existing target, so a failed copy leaves both files in
+                // place. All failures are swallowed.
                 string oldFullPath = GetFileName(pathOld, false);
-                string newFullPath = GetFileName(pathNew, true);
-                System.IO.File.Copy(oldFullPath, newFullPath);
+                string newFullPath = GetFileName(pathNew, false);
+                System.IO.File.Copy(oldFullPath, newFullPath, true);
                 System.IO.File.Delete(oldFullPath);
             }
             catch (Exception)

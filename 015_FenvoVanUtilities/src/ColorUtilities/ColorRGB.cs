@@ -78,8 +78,7 @@ namespace FenvoVan.Utilities.ColorUtilities
                 double p = L + L - q;
                 double sv = (q - p) / q;
                 H *= 6.0;
-                // H=1.0 gives sextant 6, which matches no case and leaves the grey value L.
-                // Callers should pass hue below 1.
+                // H=1.0 gives sextant 6, which is the same red as sextant 0.
                 int sextant = (int)H;
                 double fract = H - sextant;
                 double vsf = q * sv * fract;
@@ -87,6 +86,7 @@ namespace FenvoVan.Utilities.ColorUtilities
                 double tt = q - vsf;
                 switch (sextant)
                 {
+                    case 6:
                     case 0:
                         r = q;
                         g = t;

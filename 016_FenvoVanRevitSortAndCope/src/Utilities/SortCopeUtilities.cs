@@ -52,8 +52,15 @@ namespace FenvoVan.Revit.SortAndCope.Utilities
                 Parameter paramOffset = ParameterUtilsAc.GetParameter(oFamilyInstance, BuiltInParameter.START_EXTENSION);
                 if (paramOffset != null && paramOffset.StorageType == StorageType.Double && !paramOffset.IsReadOnly)
                 {
-                    // Example: delta1 = 0.5 stores -0.5.
-                    paramOffset.Set(-delta1);
+                    // Example: delta1 = 0.5 stores -0.5. A value that is refused still lets the
+                    // pin be restored below.
+                    try
+                    {
+                        paramOffset.Set(-delta1);
+                    }
+                    catch
+                    {
+                    }
                 }
 
                 // استعادة حالة العنصر إذا تم تغييرها
@@ -93,7 +100,13 @@ namespace FenvoVan.Revit.SortAndCope.Utilities
                 Parameter paramOffset = ParameterUtilsAc.GetParameter(oFamilyInstance, BuiltInParameter.END_EXTENSION);
                 if (paramOffset != null && paramOffset.StorageType == StorageType.Double && !paramOffset.IsReadOnly)
                 {
-                    paramOffset.Set(-delta1);
+                    try
+                    {
+                        paramOffset.Set(-delta1);
+                    }
+                    catch
+                    {
+                    }
                 }
 
                 // استعادة حالة العنصر إذا تم تغييرها

@@ -40,9 +40,9 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.Utils
         {
             if (setLeftRightInPerpendicularJoins)
             {
-                // This test is negated: a pitch that is not 90 degrees marks the current segment's
-                // right end, and a 90-degree pitch marks a T-connection end.
-                if (!MitterByParameters.IsAngle90(next.GetRealPitch(_rotateBySlope, _bottomToTopDirection), _bottom))
+                // The next segment's real pitch decides the mark: a 90-degree pitch marks the
+                // current segment's right end, any other pitch marks a T-connection end.
+                if (MitterByParameters.IsAngle90(next.GetRealPitch(_rotateBySlope, _bottomToTopDirection), _bottom))
                 {
                     current.IsEndRight = true;
                 }

@@ -50,7 +50,11 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.WorkShop
                         }
                     }
                     else
-                        view.SetViewName(viewNamePrefix + name);
+                    {
+                        // A refused name is caught by the check below, which logs it.
+                        try { view.SetViewName(viewNamePrefix + name); }
+                        catch { }
+                    }
 
                     // Compared against the requested name, so a view that took a numbered variant
                     // still returns false.

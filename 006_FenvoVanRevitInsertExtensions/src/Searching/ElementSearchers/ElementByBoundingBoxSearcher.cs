@@ -43,9 +43,11 @@ namespace FenvoVan.Revit.InsertExtensions.Searching.ElementSearchers
                     if (_documentTransform != null)
                     {
                         // The host outline is in main-model coordinates; the inverse link
-                        // transform moves its corners into this document's space. Both corners are
-                        // rebuilt into an outline since rotation can swap min and max.
-                        outLine = new[] { _documentTransform.Inverse.OfPoint(outLine.MinimumPoint), _documentTransform.Inverse.OfPoint(outLine.MaximumPoint) }.GetOutlineFromPoints();
+                        // transform moves all eight corners into this document's space, and the
+                        // outline around them holds the whole box at any rotation.
+                        XYZ min = outLine.MinimumPoint, max = outLine.MaximumPoint;
+                        outLine = new[] { min, max, new XYZ(max.X, min.Y, min.Z), new XYZ(min.X, max.Y, min.Z), new XYZ(min.X, min.Y, max.Z), new XYZ(max.X, max.Y, min.Z), new XYZ(max.X, min.Y, max.Z), new XYZ(min.X, max.Y, max.Z) }
+                            .Select(p => _documentTransform.Inverse.OfPoint(p)).GetOutlineFromPoints();
                     }
 
                     var range = _connectionSettings.MaximalSearchingDistance;

@@ -188,7 +188,7 @@ namespace FenvoVan.Revit.Extentions.MEP.SystemElementsWalker
                 {
                     var pr = ParameterUtilsAc.GetParameter(element, BuiltInParameter.RBS_SYSTEM_NAME_PARAM);
 
-                    if (pr != null && pr.AsString().IndexOf(SystemGlobalParameters.returnDirection) >= 0)
+                    if (pr != null && pr.AsString()?.IndexOf(SystemGlobalParameters.returnDirection) >= 0)
                     {
                         direct = TreeWalkDirection.Direction.Return;
                     }
@@ -488,10 +488,11 @@ namespace FenvoVan.Revit.Extentions.MEP.SystemElementsWalker
                 }
                 catch { }
             }
-            foreach (var childNode in ste.Childs)
-            {
-                SelectElementsFromBuildTreeInModel(childNode, ref newSelectedElementSet);
-            }
+            if (ste.Childs != null)
+                foreach (var childNode in ste.Childs)
+                {
+                    SelectElementsFromBuildTreeInModel(childNode, ref newSelectedElementSet);
+                }
         }
 
         /// <summary>

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using FenvoVan.Common.DataBaseClasses;
 using FenvoVan.Common.Utils;
+using FenvoVan.LoggingUtility.ExceptionHandlingForms;
 using FenvoVan.Revit.FramingExtensions4D.Classes.CommonFramingMethod;
 using FenvoVan.Revit.FramingExtensions4D.Classes.DataClasses;
 using FenvoVan.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig;
@@ -54,8 +56,10 @@ public class VerticalFreeNoggingCalculator(FramingHost frameHost, TotalFrame fra
                 }
             }
         }
-        catch 
+        catch (Exception ex)
         {
+            // The failure is shown; callers still get the empty list.
+            ExceptionHandler.Show(ex);
         }
 
         return result;

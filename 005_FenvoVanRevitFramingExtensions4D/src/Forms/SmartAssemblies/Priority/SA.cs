@@ -51,7 +51,6 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartAssemblies.Priority
                 new CustomBuiltinParameterItem(CustomBuiltInParameters.FamilyNameAndType),
                 new CustomBuiltinParameterItem(CustomBuiltInParameters.Type),
                 new CustomBuiltinParameterItem(CustomBuiltInParameters.INVALID),
-                new CustomBuiltinParameterItem(CustomBuiltInParameters.CustomWidthAndHeight),
                 new CustomBuiltinParameterItem(CustomBuiltInParameters.CustomWidthAndHeight)
             };
 
@@ -172,7 +171,7 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartAssemblies.Priority
                 // name. Each branch sets the other enum to INVALID.
                 if (int.TryParse(value, out int setID))
                 {
-                    if (Enum.IsDefined(typeof(BuiltInParameter), value))
+                    if (Enum.IsDefined(typeof(BuiltInParameter), setID))
                     {
                         this.BuiltinParameter = (BuiltInParameter)setID;
                         CustomBuiltinParameter = CustomBuiltInParameters.INVALID;

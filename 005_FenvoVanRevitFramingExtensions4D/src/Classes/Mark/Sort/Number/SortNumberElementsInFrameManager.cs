@@ -3,6 +3,7 @@ using Autodesk.Revit.UI;
 using Ac.Mui;
 using System;
 using System.Collections.Generic;
+using FenvoVan.LoggingUtility.ExceptionHandlingForms;
 using FenvoVan.Revit.Extentions.Utilities;
 using FenvoVan.Revit.FramingExtensions4D.Classes.DataClasses;
 using FenvoVan.Revit.FramingExtensions4D.Classes.Extensions;
@@ -27,8 +28,8 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.Mark.Sort.Number
 
         
         /// <summary>
-        /// Every exception is swallowed, and a failure or a cancel while collecting frames both
-        /// return Cancelled; the progress bar is hidden on every path.
+        /// A cancel while collecting frames returns Cancelled; an exception is shown and returns
+        /// Failed. The progress bar is hidden on every path.
         /// </summary>
         public Result PromptToNumberFrames()
         {
@@ -49,7 +50,11 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.Mark.Sort.Number
 
                 return SortNumberElementsFromStartToEnd(allProjectFrames);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ExceptionHandler.Show(ex);
+                return Result.Failed;
+            }
             finally
             {
                 if (ProgressBar.Progress.IsShown)
@@ -63,10 +68,11 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.Mark.Sort.Number
 
         /// <summary>
         /// The counter only drives the progress text; each frame's numbering starts over on its
-        /// own, so marks repeat across frames.
+        /// own, so marks repeat across frames. A frame that fails makes the whole run Failed.
         /// </summary>
         public Result SortNumberElementsFromStartToEnd(List<TotalFrame> allProjectFrames)
         {
+            Result result = Result.Succeeded;
             try
             {
                 int counter = 1;
@@ -74,8 +80,7 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.Mark.Sort.Number
                 {
                     ProgressBar.Progress.SetStatus(_caption + Environment.NewLine + string.Format(Localization.GetString("messageSortingFramesOneOfMany"), counter++, allProjectFrames.Count));
                     
-                    // A frame that throws is skipped silently, and the loop goes on with the next
-                    // frame.
+                    // A frame that throws is skipped, and the loop goes on with the next frame.
                     try
                     {                        
                         // Assembly sequencing takes its direction from the frame's own
@@ -95,12 +100,19 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.Mark.Sort.Number
                             return Result.Cancelled;
                         }
                     }
-                    catch { }
+                    catch
+                    {
+                        result = Result.Failed;
+                    }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ExceptionHandler.Show(ex);
+                return Result.Failed;
+            }
 
-            return Result.Succeeded;
+            return result;
         }
 
 

@@ -183,7 +183,7 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.WorkShop.Managers.xx
                 colVis.RotateViews90ColumnVisibility = Visibility.Visible;
                 colVis.FramingLayerVisibility = Visibility.Visible;
                 colVis.TagFirstVisibility = Visibility.Collapsed;
-                colVis.TagSecondVisibility = Visibility.Collapsed;
+                colVis.TagSecondVisibility = Visibility.Visible;
                 if (!TreeNodesInfoVM.IsConcreteVisible()) { colVis.TagSecondVisibility = Visibility.Collapsed; }
                 colVis.TagThirdVisibility = Visibility.Collapsed;
                 colVis.ViewTypeVisibility = Visibility.Collapsed;

@@ -74,7 +74,8 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views
       // The first event has a previous width of zero, so the capture waits for the second.
       if (_widthOnStart == 0 && prevWidth != 0)
       {
-        _widthOnStart = width;
+        // A collapse that comes first leaves the natural width in the previous size.
+        _widthOnStart = IsCollapsed() ? prevWidth : width;
         SizeToContent = SizeToContent.Height;
         Width = width;
 

@@ -424,18 +424,15 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartDetails.Model.Configurat
         {
             if (host != null && host.IsValidObject)
             {
-                // This first result is only a starting value: parts and roofs below replace it
-                // with their own checks.
+                // Parts and roofs below may only narrow this category result with their own checks.
                 bool isSupported = IsCategorySupported(
                     host.Category.GetBuiltInCategory(),
                     configType);
 
-                // For parts the category result is discarded entirely, so a part counts as
-                // supported whenever its host passes, even if the parts category is not in the
-                // active host set.
+                // A part also needs a host that is allowed for details.
                 if (host.IsElementOfCategory(BuiltInCategory.OST_Parts))
                 {
-                    isSupported = IsPartSupportedForDetails(host);
+                    isSupported = isSupported && IsPartSupportedForDetails(host);
                 }
 
                 // Roofs keep the category result and may only be narrowed by the face check.

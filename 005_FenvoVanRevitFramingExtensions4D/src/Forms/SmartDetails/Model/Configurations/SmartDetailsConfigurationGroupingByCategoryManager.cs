@@ -58,7 +58,7 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartDetails.Model.Configurat
             {
                 _cbConfigs.SelectedIndex = 0;    
             }
-            else if (externalConfigFromElement != null && !_isUpdate)
+            else if (externalConfigFromElement != null && _isUpdate)
             {
                 var only1 = new[] {externalConfigFromElement}.ToList();
                 _cbConfigs.ItemsSource = only1;

@@ -228,8 +228,8 @@ namespace FenvoVan.Revit.Extentions.Common.Controls.SortMarkClasses.Config
             return new MyListBoxItem(this, DisplayName);
         }
         /// <summary>
-        /// Besides comparing, this overwrites InternalName whenever the argument parses as a
-        /// BuiltInParameter, even if labels differ, which changes ID() and the hash code.
+        /// A BuiltInParameter name whose label matches counts as equal and becomes InternalName,
+        /// which changes ID() and the hash code.
         /// </summary>
         public bool IsInternalNameEqual(string internalName)
         {
@@ -237,7 +237,8 @@ namespace FenvoVan.Revit.Extentions.Common.Controls.SortMarkClasses.Config
             if (!equal) {
                 if (Enum.TryParse(internalName, true, out BuiltInParameter bip)) {
                     equal = LabelUtils.GetLabelFor(bip) == InternalDisplayName;
-                    InternalName = internalName;
+                    if (equal)
+                        InternalName = internalName;
                 }
             }
             return equal;
