@@ -46,8 +46,9 @@ namespace FenvoVan.Revit.InsertExtensions.Searching.ElementSearchers
                         // transform moves all eight corners into this document's space, and the
                         // outline around them holds the whole box at any rotation.
                         XYZ min = outLine.MinimumPoint, max = outLine.MaximumPoint;
+                        Transform inverse = _documentTransform.Inverse;
                         outLine = new[] { min, max, new XYZ(max.X, min.Y, min.Z), new XYZ(min.X, max.Y, min.Z), new XYZ(min.X, min.Y, max.Z), new XYZ(max.X, max.Y, min.Z), new XYZ(max.X, min.Y, max.Z), new XYZ(min.X, max.Y, max.Z) }
-                            .Select(p => _documentTransform.Inverse.OfPoint(p)).GetOutlineFromPoints();
+                            .Select(p => inverse.OfPoint(p)).GetOutlineFromPoints();
                     }
 
                     var range = _connectionSettings.MaximalSearchingDistance;
