@@ -49,7 +49,7 @@ namespace FenvoVan.ElementUtils
 		/// The middle of the element's location: its point, the middle of its curve, else the middle
 		/// of its bounding box; null when it has none of them.
 		/// </summary>
-		public static XYZ GelLocationMiddlePoint(this Element element)
+		public static XYZ GetLocationMiddlePoint(this Element element)
 		{
 			if (element.Location is LocationPoint point)
 				return point.Point;

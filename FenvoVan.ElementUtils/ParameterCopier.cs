@@ -19,26 +19,26 @@ namespace FenvoVan.ElementUtils
 		{
 			try
 			{
-				var properlyFilledElementParameters = GetParametersInGroup(detail, pg);
+				var detailParameters = GetParametersInGroup(detail, pg);
 				var isType = false;
-				foreach (var parameterInstalled in properlyFilledElementParameters)
+				foreach (var detailParameter in detailParameters)
 				{
 					// isType is set by the lookup and decides whether a type-level source may be
 					// copied at all.
-					var parameterConstructionType = connectTo.GetParameter_InstanceOrType(parameterInstalled.Definition.Name, ref isType);
-					CopyIfValid(copyTypeParametersAlso, parameterConstructionType, parameterInstalled, isType);
+					var sourceParameter = connectTo.GetParameter_InstanceOrType(detailParameter.Definition.Name, ref isType);
+					CopyIfValid(copyTypeParametersAlso, sourceParameter, detailParameter, isType);
 					// A name starting with "#" is also filled from the host parameter named
 					// without the "#", written as text, so its value is copied even when storage
 					// types differ.
-					if (parameterInstalled.Definition.Name.StartsWith("#"))
+					if (detailParameter.Definition.Name.StartsWith("#"))
 					{
-						var toCopyName = parameterInstalled.Definition.Name.Replace("#", "");
-						parameterConstructionType = connectTo.GetParameter_InstanceOrType(toCopyName, ref isType);
-						CopyIfValid(copyTypeParametersAlso, parameterConstructionType, parameterInstalled, isType, trySetAsString: true);
+						var toCopyName = detailParameter.Definition.Name.Replace("#", "");
+						sourceParameter = connectTo.GetParameter_InstanceOrType(toCopyName, ref isType);
+						CopyIfValid(copyTypeParametersAlso, sourceParameter, detailParameter, isType, trySetAsString: true);
 					}
 					// Then tries the built-in parameter mapped from the English name, for hosts
 					// whose parameter names are shown in another language.
-					CopyMepHostBuiltinParametersToEnglishDetail(connectTo, parameterInstalled, copyTypeParametersAlso);
+					CopyMepHostBuiltinParametersToEnglishDetail(connectTo, detailParameter, copyTypeParametersAlso);
 				}
 				// Regeneration can be skipped when a caller copies many elements and regenerates
 				// once.
@@ -94,8 +94,8 @@ namespace FenvoVan.ElementUtils
 			var isType = false;
 			if (CategoryToEnParameterNameToBuiltInParameter[bcat].ContainsKey(copyParameterName))
 			{
-				var oParameter = connectTo.GetParameter_InstanceOrType(CategoryToEnParameterNameToBuiltInParameter[bcat][copyParameterName], ref isType);
-				CopyIfValid(copyTypeParametersAlso, oParameter, parameterInDetail, isType, trySetAsString);
+				var hostParameter = connectTo.GetParameter_InstanceOrType(CategoryToEnParameterNameToBuiltInParameter[bcat][copyParameterName], ref isType);
+				CopyIfValid(copyTypeParametersAlso, hostParameter, parameterInDetail, isType, trySetAsString);
 			}
 		}
 

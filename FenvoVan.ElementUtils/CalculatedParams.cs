@@ -20,7 +20,7 @@ namespace FenvoVan.ElementUtils
 			{
 				// Computed before the switch so that a failure here, like any other, lands in the
 				// catch and the whole call returns null.
-				var location = e.GelLocationMiddlePoint();
+				var location = e.GetLocationMiddlePoint();
 				switch (Name)
 				{
 					case "Level":
