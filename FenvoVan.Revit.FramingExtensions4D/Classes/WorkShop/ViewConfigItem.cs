@@ -19,11 +19,11 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.WorkShop
                     if (tryToSetOtherNameIfFailedToSetPassedOne)
                     {
                         string viewName = name;
-                        string viewNameWhitoutDigist = viewName;
+                        string viewNameWithoutDigits = viewName;
                         // Strips trailing digits so retries replace the number instead of
                         // appending to it, e.g. "Section 12" becomes the stem "Section ".
-                        while (viewNameWhitoutDigist.Length > 0 && Char.IsDigit(viewNameWhitoutDigist[viewNameWhitoutDigist.Length - 1]))
-                            viewNameWhitoutDigist = viewNameWhitoutDigist.Substring(0, viewNameWhitoutDigist.Length - 1);
+                        while (viewNameWithoutDigits.Length > 0 && Char.IsDigit(viewNameWithoutDigits[viewNameWithoutDigits.Length - 1]))
+                            viewNameWithoutDigits = viewNameWithoutDigits.Substring(0, viewNameWithoutDigits.Length - 1);
 
                         // At most 50 attempts; if none is accepted, the view keeps whatever name
                         // it last took.
@@ -38,9 +38,9 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.WorkShop
                                     // An all-digit name leaves an empty stem, so this index throws
                                     // and the catch below retries with name plus counter, e.g.
                                     // "12" gives "121".
-                                    if (viewNameWhitoutDigist[viewNameWhitoutDigist.Length - 1] != ' ')
-                                        viewNameWhitoutDigist += " ";
-                                    viewName = viewNameWhitoutDigist + i;
+                                    if (viewNameWithoutDigits[viewNameWithoutDigits.Length - 1] != ' ')
+                                        viewNameWithoutDigits += " ";
+                                    viewName = viewNameWithoutDigits + i;
                                 }
                             }
                             catch

@@ -111,7 +111,7 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms
         private SmartAssemblies.DimensioningConfig.SmartAssembliesSettingsVM _sas = new SmartAssemblies.DimensioningConfig.SmartAssembliesSettingsVM();
 
         /// <summary>
-        /// Subscriptions are attached before TestInit. Change events raised before the tree exists
+        /// Subscriptions are attached before InitTreeNodes. Change events raised before the tree exists
         /// loop over an empty TreeNodes and do nothing.
         /// </summary>
         public SmartAssembliesTreeWindowVM(FenvoVan.Revit.FramingExtensions4D.Forms.SmartAssemblies.DimensioningConfig.SmartAssembliesSettingsVM sas, IEventAggregator eventAggregator = null) : base(sas)
@@ -137,35 +137,35 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms
             _sas.DimesnionPrioritys.NotePositioningSettings.PropertyChanged += SettingsChangeed;
             // Must stay last so every subscription and the full tree exist before the first
             // refresh.
-            TestInit();
+            InitTreeNodes();
         }
 
         /// <summary>
         /// Builds the four top-level nodes. The Add order here is the order they appear in the
         /// tree.
         /// </summary>
-        private void TestInit()
+        private void InitTreeNodes()
         {
-            var OCC = new CommonDimensioningInViewTabProvider();
-            var DRC = new DimensioningRulesTabProvider();
-            var NSC = new NonStandartCutsTabProvider();
-            var soc = new StandartCutsTabProvider();
-            var ooc = new OpeningsTabProvider();
-            var le = new MeSlitOnEqualityTabProvider();
-            var TabSD = new SmartDimensioningTabProvider();
+            var commonDimensioningTab = new CommonDimensioningInViewTabProvider();
+            var dimensioningRulesTab = new DimensioningRulesTabProvider();
+            var nonStandardCutsTab = new NonStandartCutsTabProvider();
+            var standardCutsTab = new StandartCutsTabProvider();
+            var openingsTab = new OpeningsTabProvider();
+            var slitOnEqualityTab = new MeSlitOnEqualityTabProvider();
+            var smartDimensioningTab = new SmartDimensioningTabProvider();
             // The six geometry tabs are listed in the order they appear under the main node.
-            var MainTab = new TreeViewNodeProvider("Main Element Geometry", new ObservableCollectionEx<ITreeViewTabProvider>() { OCC, DRC, NSC, soc, ooc, le }, "MainElementGeometry") { ImageResourceName = "pack://application:,,,/FenvoVan.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\MainGeometry.png" };
-            var Tab1 = new TreeViewNodeProvider("Smart Dimensions", new ObservableCollectionEx<ITreeViewTabProvider>() { TabSD }, "SmartDimensions") { ImageResourceName = "pack://application:,,,/FenvoVan.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\SmartDimensions.png" };
-            TreeNodes.Add(MainTab);
-            TreeNodes.Add(Tab1);
-            var DPP = new DimensionPriorityTabProvider();
-            var TabPro = new TreeViewNodeProvider("Dimensioning Priority & Notes", new ObservableCollectionEx<ITreeViewTabProvider>() { DPP }, "DimPriority") { ImageResourceName = "pack://application:,,,/FenvoVan.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\DimensioningPriority.png" };
-            TreeNodes.Add(TabPro);
+            var mainGeometryNode = new TreeViewNodeProvider("Main Element Geometry", new ObservableCollectionEx<ITreeViewTabProvider>() { commonDimensioningTab, dimensioningRulesTab, nonStandardCutsTab, standardCutsTab, openingsTab, slitOnEqualityTab }, "MainElementGeometry") { ImageResourceName = "pack://application:,,,/FenvoVan.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\MainGeometry.png" };
+            var smartDimensionsNode = new TreeViewNodeProvider("Smart Dimensions", new ObservableCollectionEx<ITreeViewTabProvider>() { smartDimensioningTab }, "SmartDimensions") { ImageResourceName = "pack://application:,,,/FenvoVan.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\SmartDimensions.png" };
+            TreeNodes.Add(mainGeometryNode);
+            TreeNodes.Add(smartDimensionsNode);
+            var dimensionPriorityTab = new DimensionPriorityTabProvider();
+            var dimensionPriorityNode = new TreeViewNodeProvider("Dimensioning Priority & Notes", new ObservableCollectionEx<ITreeViewTabProvider>() { dimensionPriorityTab }, "DimPriority") { ImageResourceName = "pack://application:,,,/FenvoVan.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\DimensioningPriority.png" };
+            TreeNodes.Add(dimensionPriorityNode);
 
 
-            var NPP = new NotePositioningTabProvider();
-            var TabPro1 = new TreeViewNodeProvider("Note Positioning", new ObservableCollectionEx<ITreeViewTabProvider>() { NPP }, "DimPriority") { ImageResourceName = "pack://application:,,,/FenvoVan.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\NotePositioning.png" };
-            TreeNodes.Add(TabPro1);
+            var notePositioningTab = new NotePositioningTabProvider();
+            var notePositioningNode = new TreeViewNodeProvider("Note Positioning", new ObservableCollectionEx<ITreeViewTabProvider>() { notePositioningTab }, "DimPriority") { ImageResourceName = "pack://application:,,,/FenvoVan.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\NotePositioning.png" };
+            TreeNodes.Add(notePositioningNode);
 
             // Sender and args are ignored by the handler, so this call seeds every preview from
             // the current settings before the window is shown.

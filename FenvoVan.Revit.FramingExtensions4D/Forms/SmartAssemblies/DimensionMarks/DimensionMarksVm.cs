@@ -17,9 +17,9 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartAssemblies.DimensionMark
         
         public DimensionMarkMajorItem() : base() { }
 
-        public DimensionMarkMajorItem(DimensionMarkMajorItemType cBipp)
+        public DimensionMarkMajorItem(DimensionMarkMajorItemType parameter)
         {
-            Parameter = cBipp;
+            Parameter = parameter;
         }
 
         /// <summary>
@@ -36,11 +36,11 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartAssemblies.DimensionMark
         public DimensionMarksVm() : base()
         {
             // The three choices offered before any are selected.
-            var avai = new TrulyObservableCollection<DimensionMarkMajorItem>();
-            avai.Add(new DimensionMarkMajorItem(DimensionMarkMajorItemType.Mark));
-            avai.Add(new DimensionMarkMajorItem(DimensionMarkMajorItemType.Letter));
-            avai.Add(new DimensionMarkMajorItem(DimensionMarkMajorItemType.Arabic));
-            base.AvailableItems = avai;      
+            var available = new TrulyObservableCollection<DimensionMarkMajorItem>();
+            available.Add(new DimensionMarkMajorItem(DimensionMarkMajorItemType.Mark));
+            available.Add(new DimensionMarkMajorItem(DimensionMarkMajorItemType.Letter));
+            available.Add(new DimensionMarkMajorItem(DimensionMarkMajorItemType.Arabic));
+            base.AvailableItems = available;      
         }
 
         /// <summary>
@@ -52,9 +52,9 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartAssemblies.DimensionMark
             // appears in only one list. Call this after the selected items are loaded.
             foreach (var selected in this.SelectedItems)
             {
-                var avaiFJF = this.AvailableItems.FirstOrDefault(x => x.Parameter == selected.Parameter);
-                if (avaiFJF != null)
-                    this.AvailableItems.Remove(avaiFJF);
+                var availableItem = this.AvailableItems.FirstOrDefault(x => x.Parameter == selected.Parameter);
+                if (availableItem != null)
+                    this.AvailableItems.Remove(availableItem);
             }
         }
 

@@ -19,7 +19,7 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartAssemblies.Priority
     /// <summary>
     /// Source list of labels that can be picked for a dimension name.
     /// </summary>
-    public static class A
+    public static class DimensionNameLabelSource
     {
         /// <summary>
         /// Built anew on every read, including a fresh query of the active document's shared
@@ -35,7 +35,7 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartAssemblies.Priority
 
         private static List<CustomBuiltinParameterItem> GetItems(Document doc)
         {
-            var additinalItems = new List<CustomBuiltinParameterItem>()
+            var additionalItems = new List<CustomBuiltinParameterItem>()
             {
                 new CustomBuiltinParameterItem(CustomBuiltInParameters.UNIFORMAT_CODE),
                 new CustomBuiltinParameterItem(CustomBuiltInParameters.UNIFORMAT_DESCRIPTION),
@@ -59,15 +59,15 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartAssemblies.Priority
             {
                 foreach (SharedParameterInfo item in SharedParameterInfo.GetSharedParameterInfoDefinitions(doc, false))
                 {
-                    additinalItems.Add(new CustomBuiltinParameterItem(item.ParameterDefinition.Name));
+                    additionalItems.Add(new CustomBuiltinParameterItem(item.ParameterDefinition.Name));
                 }
             }
 
             // Sorted by display name, so shared parameters are mixed in with the fixed items
             // rather than following them.
-            additinalItems = additinalItems.OrderBy(x => x.DisplayName).ToList();
+            additionalItems = additionalItems.OrderBy(x => x.DisplayName).ToList();
 
-            return additinalItems;
+            return additionalItems;
         }
     }
 

@@ -27,14 +27,14 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.Mark.NumberingSetup.View
         {
             // All three tabs share one view model instance, so an edit made on one tab shows on
             // the others.
-            var t0 = new NumberingSetupConfigurationTab(){Data = SAS};
-            var t1 = new NumberingSetupFrameHostConfigurationTab(){Data = SAS};
-            var t2 = new NumberingSetupPartsConfigurationTab(){Data = SAS};
+            var generalTab = new NumberingSetupConfigurationTab(){Data = SAS};
+            var frameHostTab = new NumberingSetupFrameHostConfigurationTab(){Data = SAS};
+            var partsTab = new NumberingSetupPartsConfigurationTab(){Data = SAS};
 
             string displayName = "Numbering Setup";
 
             // Order sets the tab indices: frame host 0, parts 1, general 2.
-            var tabs = new ObservableCollectionEx<ITreeViewTabProvider> { t1, t2, t0 };
+            var tabs = new ObservableCollectionEx<ITreeViewTabProvider> { frameHostTab, partsTab, generalTab };
 
             var propertyGroup = new TreeViewNodeProvider(displayName, tabs, "NumberingSetup") { Data = SAS };
 

@@ -12,13 +12,13 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.Framing.CustomJoins
         {
             // A zero connecting-layer width falls through to the core-layer sizing below.
             if (groupItem.JoinItemDefinition.Rotate90 && groupItem.JoinItemDefinition.RotatedPosition == JoinItemRotatedPositionType.AutomaticDepthByJoining && !connectingLayerWidth.IsDoublesEqual(0)) {
-                bool x = groupItem.TypeDefinition.IsDepthDefinedByExternalSources;
+                bool wasDepthDefinedByExternalSources = groupItem.TypeDefinition.IsDepthDefinedByExternalSources;
                 // The flag is forced on only for this lookup so GetSymbol sizes depth from the
                 // connecting layer; the previous setting is restored afterwards.
                 groupItem.TypeDefinition.IsDepthDefinedByExternalSources = true;
-                var fsad=new FamilySymbolAndDimensionData(groupItem.TypeDefinition.GetSymbol(doc, connectingLayerWidth));
-                groupItem.TypeDefinition.IsDepthDefinedByExternalSources = x;
-                return fsad;
+                var symbolAndDimensionData=new FamilySymbolAndDimensionData(groupItem.TypeDefinition.GetSymbol(doc, connectingLayerWidth));
+                groupItem.TypeDefinition.IsDepthDefinedByExternalSources = wasDepthDefinedByExternalSources;
+                return symbolAndDimensionData;
             }
             return new FamilySymbolAndDimensionData(groupItem.TypeDefinition.GetSymbol(doc, coreLayerWidth));
         }

@@ -60,8 +60,8 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartDetails.Model.Configurat
             }
             else if (externalConfigFromElement != null && _isUpdate)
             {
-                var only1 = new[] {externalConfigFromElement}.ToList();
-                _cbConfigs.ItemsSource = only1;
+                var onlyExternalConfig = new[] {externalConfigFromElement}.ToList();
+                _cbConfigs.ItemsSource = onlyExternalConfig;
                 _cbConfigs.SelectedIndex = 0;
             }
             else if (defaultCurrent != null)
