@@ -95,8 +95,8 @@ namespace FenvoVan.Revit.SmartDetails.HelperClasses
                         }
                     }
 
-                    Tuple<int, string, long> ret = GetCategoryAntValidCount(AllSelectedElementsBeforeInserting);
-                    Core.Core.StartInfo.ValidCount = ret.Item1;
+                    Tuple<int, string, long> busiestCategory = GetCategoryAntValidCount(AllSelectedElementsBeforeInserting);
+                    Core.Core.StartInfo.ValidCount = busiestCategory.Item1;
 
                     foreach (SmartDetailHost elem in AllSelectedElementsBeforeInserting)
                     {
@@ -104,7 +104,7 @@ namespace FenvoVan.Revit.SmartDetails.HelperClasses
                         // The Id check keeps an element from being added twice. FilteredToInsert
                         // is not cleared in this handler, so entries from earlier selections
                         // remain.
-                        if (elem.Host.Instance.Category.Id.IntOrLong() == ret.Item3
+                        if (elem.Host.Instance.Category.Id.IntOrLong() == busiestCategory.Item3
                             || elem.Host.Instance.Location is LocationPoint)
                         {
                             SmartDetailHost existItem = FilteredToInsert.Find(x => x.Host.Instance.Id == elem.Host.Instance.Id);
@@ -160,7 +160,7 @@ namespace FenvoVan.Revit.SmartDetails.HelperClasses
                         // is shown for this element.
                         if (defaultActionForSession == InsertAction.None)
                         {
-                            switch (AskForDeleteUpdateSkipAction(element.Host.Instance, configurationForInsert.ConfigurationName, out bool savechoise))
+                            switch (AskForDeleteUpdateSkipAction(element.Host.Instance, configurationForInsert.ConfigurationName, out bool saveChoice))
                             {
                                 case "Skip":
                                     action = InsertAction.Skip;
@@ -176,7 +176,7 @@ namespace FenvoVan.Revit.SmartDetails.HelperClasses
                             }
                             // Once saved, later conflicts in the session take the early return
                             // below and never show the dialog again.
-                            if (savechoise)
+                            if (saveChoice)
                             {
                                 defaultActionForSession = action;
                             }
@@ -221,7 +221,7 @@ namespace FenvoVan.Revit.SmartDetails.HelperClasses
             if (paramMark == null)
                 paramMark = ParameterUtilsAc.GetParameter(element, "Mark");
 
-            string mess = Localization.GetString("labelSelectedElement", "Selected element") + ":  " + @"""" + elementName +
+            string message = Localization.GetString("labelSelectedElement", "Selected element") + ":  " + @"""" + elementName +
                           @"""" +
                         "\n" + Localization.GetString("labelCategory", "Category") + ": " + element.Category.Name.ToString() +
                         ", " + Localization.GetString("labelMark", "Mark") + ": " + paramMark?.AsValueString() + ", Id - " +
@@ -231,7 +231,7 @@ namespace FenvoVan.Revit.SmartDetails.HelperClasses
                         Localization.GetString("labelHowDoYouWantToProcceed", "How do You want to procceed?") + "\n";
 
             MessageBoxExInfo mbInfo = new MessageBoxExInfo();
-            mbInfo.Text = mess;
+            mbInfo.Text = message;
             mbInfo.Title = "Insert Details";
             mbInfo.Icon = MessageBoxExIcons.Question;
             mbInfo.Buttons = new List<MessageBoxExButton>()
@@ -246,18 +246,18 @@ namespace FenvoVan.Revit.SmartDetails.HelperClasses
 
             // The progress window is hidden first so it does not cover the modal dialog.
             Progress.Hide();
-            string s = MessageBoxExWPF.Show(mbInfo);
+            string pressedButton = MessageBoxExWPF.Show(mbInfo);
             // The checkbox value is read only after the dialog has closed, so it reflects the
             // user's final state.
             useResolutionForNextConficts = mbInfo.OptionCheckValue.Value;
 
             // Closing the dialog without pressing a button is treated as Skip, so existing details
             // are left untouched.
-            if (string.IsNullOrWhiteSpace(s))
+            if (string.IsNullOrWhiteSpace(pressedButton))
             {
-                s = "Skip";
+                pressedButton = "Skip";
             }
-            return s;
+            return pressedButton;
         }
 
     }
