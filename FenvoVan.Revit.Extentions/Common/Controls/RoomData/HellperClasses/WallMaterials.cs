@@ -27,13 +27,13 @@ namespace FenvoVan.Revit.Extentions.Common.Controls.RoomData.HellperClasses
                         while (layerenum.MoveNext())
                         {
                             CompoundStructureLayer layer = layerenum.Current as CompoundStructureLayer;
-                            var oCollection1 = CollectorUtils.GetElement(oWall.Document, layer.MaterialId.IntOrLong());
+                            var layerElement = CollectorUtils.GetElement(oWall.Document, layer.MaterialId.IntOrLong());
 
-                            if (oCollection1 is Material)
+                            if (layerElement is Material)
                             {
                                 // No break here, so later layers overwrite earlier ones and the
                                 // last match wins.
-                                material = oCollection1 as Material;
+                                material = layerElement as Material;
 
                             }
                         }
@@ -67,10 +67,10 @@ namespace FenvoVan.Revit.Extentions.Common.Controls.RoomData.HellperClasses
                         while (layerenum.MoveNext())
                         {
                             CompoundStructureLayer layer = layerenum.Current as CompoundStructureLayer;
-                            var oCollection1 = CollectorUtils.GetElement(oWall.Document, layer.MaterialId.IntOrLong());
-                            if (oCollection1 is Material)
+                            var layerElement = CollectorUtils.GetElement(oWall.Document, layer.MaterialId.IntOrLong());
+                            if (layerElement is Material)
                             {
-                                material = oCollection1 as Material;                               
+                                material = layerElement as Material;                               
                                 // Stopping here keeps the first match.
                                 break;
                             }

@@ -41,10 +41,10 @@ namespace FenvoVan.Revit.Extentions.MEP.SystemElementsWalker
         {
             try
             {
-                var ac = ParameterUtilsAc.GetParameter(e, DesignPoint_ParameterName);
-                if (ac != null && ac.Definition.GetDataType() == SpecTypeId.Boolean.YesNo && !ac.IsReadOnly)
+                var designPointParameter = ParameterUtilsAc.GetParameter(e, DesignPoint_ParameterName);
+                if (designPointParameter != null && designPointParameter.Definition.GetDataType() == SpecTypeId.Boolean.YesNo && !designPointParameter.IsReadOnly)
                 {
-                    ac.Set(value);
+                    designPointParameter.Set(value);
                     return true;
                 }
                 else

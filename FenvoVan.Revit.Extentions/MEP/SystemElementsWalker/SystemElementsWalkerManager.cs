@@ -186,9 +186,9 @@ namespace FenvoVan.Revit.Extentions.MEP.SystemElementsWalker
                 var direct = TreeWalkDirection.Direction.Supply;
                 if (element != null)
                 {
-                    var pr = ParameterUtilsAc.GetParameter(element, BuiltInParameter.RBS_SYSTEM_NAME_PARAM);
+                    var systemNameParameter = ParameterUtilsAc.GetParameter(element, BuiltInParameter.RBS_SYSTEM_NAME_PARAM);
 
-                    if (pr != null && pr.AsString()?.IndexOf(SystemGlobalParameters.returnDirection) >= 0)
+                    if (systemNameParameter != null && systemNameParameter.AsString()?.IndexOf(SystemGlobalParameters.returnDirection) >= 0)
                     {
                         direct = TreeWalkDirection.Direction.Return;
                     }
@@ -212,10 +212,10 @@ namespace FenvoVan.Revit.Extentions.MEP.SystemElementsWalker
                                 systemElementsForm.CalculateFixtureElements(systemTreeElement);
 
                                 var list = new List<Element>();
-                                var aemm = new AdditionalDataManager(null, uiApp);
+                                var additionalDataManager = new AdditionalDataManager(null, uiApp);
                                 // Shared parameters are created before SetDesignPoints runs on the
                                 // tree.
-                                aemm.CreateSharedParameters(true, false);
+                                additionalDataManager.CreateSharedParameters(true, false);
 
                                 // goToFirst starts true for each top-level call.
                                 var goToFirst = true;
@@ -368,8 +368,8 @@ namespace FenvoVan.Revit.Extentions.MEP.SystemElementsWalker
 
                                     }
                                     var list = new List<Element>();
-                                    var aemm = new AdditionalDataManager(null, uiApp);
-                                    aemm.CreateSharedParameters(true, false);
+                                    var additionalDataManager = new AdditionalDataManager(null, uiApp);
+                                    additionalDataManager.CreateSharedParameters(true, false);
 
                                     var goToFirst = true;
                                     systemElementsForm.SetDesignPoints(systemTreeElement, ref list, ref goToFirst);
