@@ -36,7 +36,7 @@ namespace FenvoVan.Utilities.AppDomainUtils
         }
         public static string GetApplicationDataAndToolFolder()
         {
-            string str = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string ProductE56_ = Properties.Resources.ApplicationData_ProductE56;
             string SubProductE56_ = Properties.Resources.ApplicationData_SubProductE56;
             string ProductE56 = ConfigAppDomain.GetValue("ApplicationData_ProductE56", ProductE56_);
@@ -45,21 +45,21 @@ namespace FenvoVan.Utilities.AppDomainUtils
             // subproduct.
             SubProductE56 = ConfigAppDomain.GetValue("ApplicationData_SubProductE56_HACK", SubProductE56);
             string FolderName = Path.Combine(ProductE56, SubProductE56);
-            return Path.Combine(str, FolderName);
+            return Path.Combine(appDataFolder, FolderName);
         }
         /// <summary>
         /// Creates the folder by default, unlike the toolName overload below.
         /// </summary>
         public static string GetFolderInApplicationDataAndToolFolder(string folderName, bool createIfNotExist = true)
         {
-            string str = GetApplicationDataAndToolFolder();
-            str = Path.Combine(str, folderName);
+            string appDataFolder = GetApplicationDataAndToolFolder();
+            appDataFolder = Path.Combine(appDataFolder, folderName);
 
-            if (createIfNotExist && !InputOutputUtilities.DirectoryExists(str))
+            if (createIfNotExist && !InputOutputUtilities.DirectoryExists(appDataFolder))
             {
-                InputOutputUtilities.CreateDirectory(str);
+                InputOutputUtilities.CreateDirectory(appDataFolder);
             }
-            return str;
+            return appDataFolder;
         }
         /// <summary>
         /// Returns the product folder in the roaming application data with the given tool subfolder
@@ -68,12 +68,12 @@ namespace FenvoVan.Utilities.AppDomainUtils
         /// <returns></returns>
         public static string GetApplicationDataAndToolFolder(string toolName, bool createIfNotExist = false)
         {
-            string str = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string ProductE56_ = Properties.Resources.ApplicationData_ProductE56;
             string ProductE56 = ConfigAppDomain.GetValue("ApplicationData_ProductE56", ProductE56_);
             string SubProductE56 = toolName;
             string FolderName = Path.Combine(ProductE56, SubProductE56);
-            string folder = Path.Combine(str, FolderName);
+            string folder = Path.Combine(appDataFolder, FolderName);
             if (createIfNotExist && !InputOutputUtilities.DirectoryExists(folder))
             {
                 InputOutputUtilities.CreateDirectory(folder);
@@ -85,23 +85,23 @@ namespace FenvoVan.Utilities.AppDomainUtils
         /// </summary>
         public static string GetApplicationDataAndToolFolder(string t4rName, string toolWithVersionName)
         {
-            string str = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string ProductE56 = t4rName;
             string SubProductE56 = toolWithVersionName;
             string FolderName = Path.Combine(ProductE56, SubProductE56);
-            return Path.Combine(str, FolderName);
+            return Path.Combine(appDataFolder, FolderName);
         }
         public static string GetApplicationData()
         {
-            string str = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string ProductE56_ = Properties.Resources.ApplicationData_ProductE56;
             string ProductE56 = ConfigAppDomain.GetValue("ApplicationData_ProductE56", ProductE56_);
-            return Path.Combine(str, ProductE56);
+            return Path.Combine(appDataFolder, ProductE56);
         }
         public static string GetFileName(string FileName, FileExistsAction fileExistsAction)
         {
             FileName = StringUtils.PrepareFileName(FileName);
-            string str = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string ProductE56_ = Properties.Resources.ApplicationData_ProductE56;
             string SubProductE56_ = Properties.Resources.ApplicationData_SubProductE56;
             string ProductE56 = ConfigAppDomain.GetValue("ApplicationData_ProductE56", ProductE56_);
@@ -120,12 +120,12 @@ namespace FenvoVan.Utilities.AppDomainUtils
             string tempFileName = Path.Combine(FolderName, FileName);
             FolderName = Path.GetDirectoryName(tempFileName);
             FileName = Path.GetFileName(tempFileName);
-            string FolderName2 = Path.Combine(str, FolderName);
+            string FolderName2 = Path.Combine(appDataFolder, FolderName);
             if (!Directory.Exists(FolderName2))
             {
                 // Creates each level in turn, starting from the application-data root.
                 string[] Folders = FolderName.Split('\\');
-                string SubFolder = str;
+                string SubFolder = appDataFolder;
                 for (int i = 0; i <= Folders.Length - 1; i++)
                 {
                     SubFolder = Path.Combine(SubFolder, Folders[i]);
@@ -185,13 +185,13 @@ namespace FenvoVan.Utilities.AppDomainUtils
         /// </summary>
         public static string GetFileNameInUserLocal(string Folder, string FileName, FileExistsAction fileExistsAction)
         {
-            string str = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            string FolderName = Path.Combine(str, Folder);
+            string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            string FolderName = Path.Combine(appDataFolder, Folder);
 
             if (!Directory.Exists(FolderName))
             {
                 string[] Folders = Folder.Split('\\');
-                string SubFolder = str;
+                string SubFolder = appDataFolder;
                 for (int i = 0; i <= Folders.Length - 1; i++)
                 {
                     SubFolder = SubFolder + "\\" + Folders[i];
@@ -298,15 +298,15 @@ namespace FenvoVan.Utilities.AppDomainUtils
         }
         public static string GetFileNameInToolsFolder(string FileName, FileExistsAction fileExistsAction)
         {
-            string str = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string ProductE56_ = Properties.Resources.ApplicationData_ProductE56;
             string ProductE56 = ConfigAppDomain.GetValue("ApplicationData_ProductE56", ProductE56_);
 
-            string FolderName = Path.Combine(str, ProductE56);
+            string FolderName = Path.Combine(appDataFolder, ProductE56);
             if (!Directory.Exists(FolderName))
             {
                 string[] Folders = ProductE56.Split('\\');
-                string SubFolder = str;
+                string SubFolder = appDataFolder;
                 for (int i = 0; i <= Folders.Length - 1; i++)
                 {
                     SubFolder = SubFolder + "\\" + Folders[i];
@@ -368,13 +368,13 @@ namespace FenvoVan.Utilities.AppDomainUtils
         public static void SerializeXml(object oSerializationObject, string sFileName, string productFolder, string subProductFolder)
         {
             string Folder = Path.Combine(productFolder, subProductFolder);
-            string str = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string FolderName = Path.Combine(str, Folder);
+            string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string FolderName = Path.Combine(appDataFolder, Folder);
 
             if (!Directory.Exists(FolderName))
             {
                 string[] Folders = Folder.Split('\\');
-                string SubFolder = str;
+                string SubFolder = appDataFolder;
                 for (int i = 0; i <= Folders.Length - 1; i++)
                 {
                     SubFolder = SubFolder + "\\" + Folders[i];
@@ -474,9 +474,9 @@ namespace FenvoVan.Utilities.AppDomainUtils
         /// </summary>
         public static bool CheckWritePermissionsInApplicationDataFolder()
         {
-            string str = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string folder = Path.Combine(Properties.Resources.ApplicationData_ProductE56, Properties.Resources.ApplicationData_SubProductE56);
-            string appData = Path.Combine(str, folder);
+            string appData = Path.Combine(appDataFolder, folder);
             string FullPath = appData + "\\test_Permissions.txt";
             if (Directory.Exists(appData))
             {
@@ -503,7 +503,7 @@ namespace FenvoVan.Utilities.AppDomainUtils
             }
             else
             {
-                FullPath = str + "\\test_Permissions.txt";
+                FullPath = appDataFolder + "\\test_Permissions.txt";
                 try
                 {
                     using (var fs = new FileStream(FullPath, FileMode.Create))
@@ -567,7 +567,7 @@ namespace FenvoVan.Utilities.AppDomainUtils
                 string FullPath = GetFileName(sFileName, false);
                 if (File.Exists(FullPath))
                 {
-                    return Serializer.DeserializeXml(oSerializationClass, FullPath, false, false); ;
+                    return Serializer.DeserializeXml(oSerializationClass, FullPath, false, false);
                 }
             }
             catch (Exception)
@@ -738,22 +738,22 @@ namespace FenvoVan.Utilities.AppDomainUtils
             try
             {
                 IDictionary<string, string> libraryPaths = application.ControlledApplication.GetLibraryPaths();
-                string key2 = "T4B " + displayName;
+                string prefixedName = "T4B " + displayName;
                 bool hasChanges = false;
                 if (libraryPaths.ContainsKey(displayName))
                 {
                     libraryPaths.Remove(displayName);
                     hasChanges = true;
                 }
-                if (libraryPaths.ContainsKey(key2))
+                if (libraryPaths.ContainsKey(prefixedName))
                 {
-                    libraryPaths.Remove(key2);
+                    libraryPaths.Remove(prefixedName);
                     hasChanges = true;
                 }
-                key2 = "T4R " + displayName;
-                if (libraryPaths.ContainsKey(key2))
+                prefixedName = "T4R " + displayName;
+                if (libraryPaths.ContainsKey(prefixedName))
                 {
-                    libraryPaths.Remove(key2);
+                    libraryPaths.Remove(prefixedName);
                     hasChanges = true;
                 }
                 if (hasChanges)

@@ -16,7 +16,7 @@ namespace FenvoVan.Utilities.AppDomainUtils
 
         public static string GetComponentLibaryPathToMetricOrImperial()
         {
-            return GetValue("PelreLiaRevitBidExtentionsE56.LibraryPathFull", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsE56.LibraryPathFull", "");
         }
 
         public static void SetComponentLibaryPath(string path)
@@ -29,7 +29,7 @@ namespace FenvoVan.Utilities.AppDomainUtils
         }
         public static string GetComponentLibaryPath()
         {
-            return GetValue("PelreLiaRevitBidExtentionsE56.LibraryPath", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsE56.LibraryPath", "");
         }
         public static void SetComponentLibaryPathDomain(string path)
         {
@@ -43,7 +43,7 @@ namespace FenvoVan.Utilities.AppDomainUtils
         {
             try
             {
-                return GetValue("FenvoVan.Domain.LibraryPath", "").ToString();
+                return GetValue("FenvoVan.Domain.LibraryPath", "");
             }
             catch { }
             return "";
@@ -52,7 +52,7 @@ namespace FenvoVan.Utilities.AppDomainUtils
         {
             try
             {
-                return GetValue("Ac.Domain.DataFolderPath", "").ToString();
+                return GetValue("Ac.Domain.DataFolderPath", "");
             }
             catch { }
             return "";
@@ -74,7 +74,7 @@ namespace FenvoVan.Utilities.AppDomainUtils
         /// Returns the default only when the key is missing. A key set to "" returns "", not the
         /// default.
         /// </summary>
-        public static string GetValue(string code, string defaulValue)
+        public static string GetValue(string code, string defaultValue)
         {
             try
             {
@@ -83,10 +83,10 @@ namespace FenvoVan.Utilities.AppDomainUtils
                 {
                     return value.ToString();
                 }
-                return defaulValue;
+                return defaultValue;
             }
             catch { }
-            return defaulValue;
+            return defaultValue;
         }
         public static bool IsSmartDocumentation()
         {
@@ -160,7 +160,7 @@ namespace FenvoVan.Utilities.AppDomainUtils
         }
         public static string GetComponentDisplayName()
         {
-            return GetValue("PelreLiaRevitBidExtentionsE56.ComponentDisplayName", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsE56.ComponentDisplayName", "");
         }
         public static void SetActiveFunction(string value)
         {
@@ -168,11 +168,11 @@ namespace FenvoVan.Utilities.AppDomainUtils
         }
         public static string GetActiveFunction()
         {
-            return GetValue("PelreLiaRevitBidExtentionsE56.ActiveFunction", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsE56.ActiveFunction", "");
         }
         public static string GetComponentName()
         {
-            return GetValue("PelreLiaRevitBidExtentionsE56.ComponentName", "tools4revit").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsE56.ComponentName", "tools4revit");
         }
         public static void SetDisplayVersion(string displayVersion)
         {
@@ -180,7 +180,7 @@ namespace FenvoVan.Utilities.AppDomainUtils
         }
         public static string GetDisplayVersion()
         {
-            return GetValue("PelreLiaRevitBidExtentionsE56.DisplayVersion", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsE56.DisplayVersion", "");
         }
         public static void SetComponentProgramDataForlder(string programDataForlder)
         {
@@ -188,7 +188,7 @@ namespace FenvoVan.Utilities.AppDomainUtils
         }
         public static string GetComponentProgramDataForlder()
         {
-            return GetValue("PelreLiaRevitBidExtentionsE56.ProgramDataForlder", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsE56.ProgramDataForlder", "");
         }
         public static void ShowHelp()
         {
@@ -233,13 +233,12 @@ namespace FenvoVan.Utilities.AppDomainUtils
         {
             try
             {
-                // The cast throws if Parameters is not a List. The catch turns that, like any
-                // other failure, into an empty string.
-                var parametr = ((List<Ac.Products.Parameter>)component.Parameters).Find(x => x.Key == "AppGuid");
-                if (parametr != null && !string.IsNullOrWhiteSpace(parametr.Value))
+                // Any failure gives an empty string.
+                var appGuidParameter = component.Parameters.Find(x => x.Key == "AppGuid");
+                if (appGuidParameter != null && !string.IsNullOrWhiteSpace(appGuidParameter.Value))
                 {
                     // Help URLs are stored per app under the key "<AppGuid>HelpUrl".
-                    string result = GetValue(parametr.Value + "HelpUrl", "");
+                    string result = GetValue(appGuidParameter.Value + "HelpUrl", "");
                     if (!string.IsNullOrWhiteSpace(result))
                     {
                         return result;
