@@ -25,14 +25,14 @@ namespace FenvoVan.Revit.SortAndCope.Utilities
         }
 
         /// <summary>
-        /// Stores -delta1 as the start extension. A missing, non-double or read-only parameter
+        /// Stores -extension as the start extension. A missing, non-double or read-only parameter
         /// leaves the beam unchanged, and any error is swallowed.
         /// </summary>
-        public static void SetStartExtension(FamilyInstance oFamilyInstance, double delta1)
+        public static void SetStartExtension(FamilyInstance oFamilyInstance, double extension)
         {
             try
             {
-                bool isPinned = false;
+                bool wasPinned = false;
                 // تغيير حالة العنصر إذا كان مقفلاً
                 if (oFamilyInstance.Pinned)
                 {
@@ -41,7 +41,7 @@ namespace FenvoVan.Revit.SortAndCope.Utilities
                         oFamilyInstance.Pinned = false;
                         // Set only after unpinning succeeds, so the pin is restored only on beams
                         // this method unpinned.
-                        isPinned = true;
+                        wasPinned = true;
                     }
                     catch
                     {
@@ -52,11 +52,11 @@ namespace FenvoVan.Revit.SortAndCope.Utilities
                 Parameter paramOffset = ParameterUtilsAc.GetParameter(oFamilyInstance, BuiltInParameter.START_EXTENSION);
                 if (paramOffset != null && paramOffset.StorageType == StorageType.Double && !paramOffset.IsReadOnly)
                 {
-                    // Example: delta1 = 0.5 stores -0.5. A value that is refused still lets the
+                    // Example: extension = 0.5 stores -0.5. A value that is refused still lets the
                     // pin be restored below.
                     try
                     {
-                        paramOffset.Set(-delta1);
+                        paramOffset.Set(-extension);
                     }
                     catch
                     {
@@ -64,7 +64,7 @@ namespace FenvoVan.Revit.SortAndCope.Utilities
                 }
 
                 // استعادة حالة العنصر إذا تم تغييرها
-                if (isPinned)
+                if (wasPinned)
                 {
                     oFamilyInstance.Pinned = true;
                 }
@@ -78,18 +78,18 @@ namespace FenvoVan.Revit.SortAndCope.Utilities
         /// <summary>
         /// Same rules as SetStartExtension, applied to the end extension.
         /// </summary>
-        public static void SetEndExtension(FamilyInstance oFamilyInstance, double delta1)
+        public static void SetEndExtension(FamilyInstance oFamilyInstance, double extension)
         {
             try
             {
-                bool isPinned = false;
+                bool wasPinned = false;
                 // تغيير حالة العنصر إذا كان مقفلاً
                 if (oFamilyInstance.Pinned)
                 {
                     try
                     {
                         oFamilyInstance.Pinned = false;
-                        isPinned = true;
+                        wasPinned = true;
                     }
                     catch
                     {
@@ -102,7 +102,7 @@ namespace FenvoVan.Revit.SortAndCope.Utilities
                 {
                     try
                     {
-                        paramOffset.Set(-delta1);
+                        paramOffset.Set(-extension);
                     }
                     catch
                     {
@@ -110,7 +110,7 @@ namespace FenvoVan.Revit.SortAndCope.Utilities
                 }
 
                 // استعادة حالة العنصر إذا تم تغييرها
-                if (isPinned)
+                if (wasPinned)
                 {
                     oFamilyInstance.Pinned = true;
                 }
