@@ -24,7 +24,7 @@ internal class CreateMenu
    /// </summary>
    public static bool InitializedFromRevitStartUp = false;
 
-   public static bool InclueInserEquipmentFromExcel = false;
+   public static bool IncludeInsertEquipmentFromExcel = false;
 
    /// <summary>
    /// The order matters here. Culture and language are set first so that every

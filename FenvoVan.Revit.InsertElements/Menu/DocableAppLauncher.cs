@@ -25,7 +25,7 @@ namespace FenvoVan.Revit.InsertElements.Menu
       public DocableMenu CreateDocableAplicationMenus(UIApplication uiApp)
       {
          string assemblyLocation = Assembly.GetExecutingAssembly().Location; //Should only be a *.dll, not a *.addin.
-         DocableMenu dm = new DocableMenu();
+         DocableMenu menu = new DocableMenu();
 
          // As on the ribbon, the id and class name are the command type's full name, so the two
          // menus refer to the same command classes.
@@ -65,13 +65,13 @@ namespace FenvoVan.Revit.InsertElements.Menu
          dmgInsertElements.MenuItems.Add(cInsertElements);
          dmgInsertElements.MenuItems.Add(cInsertGravityPoints);
          dmgInsertElements.MenuItems.Add(cInsertOneGravityPoint);
-         dm.MenuGroups.Add(dmgInsertElements);
+         menu.MenuGroups.Add(dmgInsertElements);
 
          DocableMenuGroup dmgFamilyBrowser = new DocableMenuGroup();
          // This reuses the menu item's text as the group title, with no fallback text given.
          dmgFamilyBrowser.Definition.Text = Localization.GetString("menuItemFamilyBrowser");
          dmgFamilyBrowser.MenuItems.Add(cFamilyBrowser);
-         dm.MenuGroups.Add(dmgFamilyBrowser);
+         menu.MenuGroups.Add(dmgFamilyBrowser);
 
          DocableMenuGroup dmgVirtualGroup = new DocableMenuGroup();
          dmgVirtualGroup.Definition.Text = Localization.GetString("labelVirtualGroup", "Virtual Group");
@@ -80,7 +80,7 @@ namespace FenvoVan.Revit.InsertElements.Menu
          dmgVirtualGroup.MenuItems.Add(cManageHiddenGroup);
          dmgVirtualGroup.MenuItems.Add(cSelectHiddenGroupElSameGroup);
          dmgVirtualGroup.MenuItems.Add(cUpdateAllVirtualGroups);
-         dm.MenuGroups.Add(dmgVirtualGroup);
+         menu.MenuGroups.Add(dmgVirtualGroup);
 
          // The hanger command leads the Privoza group, as it leads the Privoza section on the ribbon.
          if (Core.Core.ShowPrivozaMenues)
@@ -105,7 +105,7 @@ namespace FenvoVan.Revit.InsertElements.Menu
             dmgPrivozaMenues.MenuItems.Add(cReplaceIfcPipes);
             dmgPrivozaMenues.MenuItems.Add(cCreateAssembly);
 
-            dm.MenuGroups.Add(dmgPrivozaMenues);
+            menu.MenuGroups.Add(dmgPrivozaMenues);
          }
 
 
@@ -120,9 +120,9 @@ namespace FenvoVan.Revit.InsertElements.Menu
          dmgHelp.Definition.Text = Localization.GetString("labelHelp", "Help");
          dmgHelp.MenuItems.Add(cEHelp);
          dmgHelp.MenuItems.Add(cAbout);
-         dm.MenuGroups.Add(dmgHelp);
+         menu.MenuGroups.Add(dmgHelp);
 
-         return dm;
+         return menu;
       }
    }
 }
