@@ -57,11 +57,11 @@ namespace FenvoVan.ElementUtils
 					case "Coordinate_X":
 						// A null location yields null rather than throwing, so X, Y and Z are only
 						// read when a middle point exists.
-						return (location != null ? (object)location.X : (object)location);
+						return (location != null ? (object)location.X : location);
 					case "Coordinate_Y":
-						return (location != null ? (object)location.Y : (object)location);
+						return (location != null ? (object)location.Y : location);
 					case "Coordinate_Z":
-						return (location != null ? (object)location.Z : (object)location);
+						return (location != null ? (object)location.Z : location);
 					default:
 						// Unknown names return null unless the caller opts into reading the
 						// element's own instance or type parameter of that name.
