@@ -28,29 +28,29 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.Mark.Sort.Number
         /// </summary>
         public IEnumerable<ElementAndNumber> SortNumber()
         {
-            var beamslisBottom = _frame.GetBottomProfileBeamsInRows(_doc);
-            var beamslisTop = _frame.GetTopProfileBeamsInRows(_doc);
+            var bottomBeamRows = _frame.GetBottomProfileBeamsInRows(_doc);
+            var topBeamRows = _frame.GetTopProfileBeamsInRows(_doc);
             var beamsSide = _frame.GetLeftEndFrameSegment().GetAllBeams(_doc);
 
             FamilyInstance leftMostBottomPlate = null;
             FamilyInstance leftTopPlate = null;
             FamilyInstance leftSideBeam = null;
 
-            if (beamslisBottom.Any())
+            if (bottomBeamRows.Any())
             {
                 // Only the first row is searched, and only if some group in it has a beam; an
                 // empty first row leaves the bottom plate unset even when later rows have beams.
-                if (beamslisBottom[0].Item2.Any(x => x.Any()))
+                if (bottomBeamRows[0].Item2.Any(x => x.Any()))
                 {
-                    leftMostBottomPlate = beamslisBottom[0].Item2.SelectMany(x => x).FirstOrDefault();
+                    leftMostBottomPlate = bottomBeamRows[0].Item2.SelectMany(x => x).FirstOrDefault();
                 }
             }
 
-            if (beamslisTop.Any())
+            if (topBeamRows.Any())
             {
-                if (beamslisTop[0].Item2.Any(x => x.Any()))
+                if (topBeamRows[0].Item2.Any(x => x.Any()))
                 {
-                    leftTopPlate = beamslisTop[0].Item2.SelectMany(x => x).FirstOrDefault();
+                    leftTopPlate = topBeamRows[0].Item2.SelectMany(x => x).FirstOrDefault();
                 }
             }
 

@@ -85,9 +85,9 @@ namespace FenvoVan.Revit.FramingExtensions4D.Classes.Mark.Sort.Number
                     {                        
                         // Assembly sequencing takes its direction from the frame's own
                         // left-to-right and bottom-to-top flags.
-                        var n = new OrcaFrameAssemblySequenceNumbering(frame, _doc, frame.CommonWallFrameInfo.FrameV.LeftToRight, frame.CommonWallFrameInfo.FrameV.BottomToTop);
+                        var numbering = new OrcaFrameAssemblySequenceNumbering(frame, _doc, frame.CommonWallFrameInfo.FrameV.LeftToRight, frame.CommonWallFrameInfo.FrameV.BottomToTop);
 
-                        foreach (var item in n.SortNumber())
+                        foreach (var item in numbering.SortNumber())
                         {
                             FramingParameterUtils.SetParameterValue(item.Element, "FM SortMark", item.Number);
                         }

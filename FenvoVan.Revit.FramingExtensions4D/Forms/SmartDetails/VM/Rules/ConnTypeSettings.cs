@@ -1320,8 +1320,7 @@ namespace FenvoVan.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Rules
         /// </summary>
         public static List<IFilterBy<Element, Parameter, object>> CollectFrameElementAvailableFilters(DocumentContainer docH, List<BuiltInCategory> parametersOfElementCategories)
         {
-            var x = new AvailableFiltersByParamInfoFromCategoriesProvider(docH, new CategoryNotTypeElementsFilterProvider(false, null), new EmptyFilter<Element>()).Provide(parametersOfElementCategories);
-            return x;
+            return new AvailableFiltersByParamInfoFromCategoriesProvider(docH, new CategoryNotTypeElementsFilterProvider(false, null), new EmptyFilter<Element>()).Provide(parametersOfElementCategories);
         }
         /// <summary>
         /// An empty category list means every supported connection category; otherwise only the
